@@ -35,7 +35,7 @@ namespace DrameVia
         /// </summary>
         public string Cookie { get; set; } = null;
         public string AdfsHostFQDN { get; set; } = "";
-        public HABOnlineClientAuth.ClientAuthenticationType AuthenticationType { get; set; } = HABOnlineClientAuth.ClientAuthenticationType.Unknown;
+        public ClientAuthenticationType AuthenticationType { get; set; } = ClientAuthenticationType.Unknown;
         /// <summary>
         /// Holds the result code of sign-in; -999 is the value it starts with.
         /// </summary>

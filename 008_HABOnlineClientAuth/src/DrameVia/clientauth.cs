@@ -552,6 +552,7 @@ namespace DrameVia
     public enum ClientAuthenticationType
     {
         FormAuthentication,
-        FederationAuthentication
+        FederationAuthentication,
+        Unknown
     }
 }
