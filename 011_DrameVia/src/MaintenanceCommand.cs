@@ -1,5 +1,4 @@
-using HABOnlineSvc;
-using HABOnline.OnlineManagementServiceReference;
+using DrameVia.OnlineManagementServiceReference;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;

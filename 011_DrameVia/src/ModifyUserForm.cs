@@ -1,4 +1,3 @@
-using HABOnlineSvc;
 
 using System;
 using System.ComponentModel;

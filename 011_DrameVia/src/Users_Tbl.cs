@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using HABOnline.OnlineManagementServiceReference;
+using DrameVia.OnlineManagementServiceReference;
 
 namespace DrameVia
 {

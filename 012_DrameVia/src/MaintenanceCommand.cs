@@ -1,5 +1,4 @@
 using DrameVia.OnlineManagementServiceReference;
-using BELLERELUserCsvIo.Common;
 
 using System;
 using System.Collections.Generic;
@@ -31,7 +30,7 @@ namespace DrameVia
         public MaintenanceCommand(string username, string password,string domain)
 		{
 			// 接続用情報をコンフィグレーション情報から取得
-			BellerelConfigrationManager cm = new BellerelConfigrationManager();
+			HabConfigrationManager cm = new HabConfigrationManager();
 
             _config = cm.LoadClientConfigration();
 
@@ -124,7 +123,7 @@ namespace DrameVia
 		/// </returns>
 		public bool AddUser(UserProperty value)
 		{
-			tbl.BELLERELApp = new DrameViaMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual,
+			tbl.BELLERELApp = new HabOnlineMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual,
 			 _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, this.ProxyUserName, this.ProxyPassword,this.ProxyDomain);
 			bool isSuccess = tbl.BELLERELApp.InsertUsers(value.UserId,
 				string.IsNullOrEmpty(value.Password) ? value.Password : this.EncryptPassword(value.Password),
@@ -153,7 +152,7 @@ namespace DrameVia
 		/// </returns>
 		public bool ModifyUser(UserProperty value)
 		{
-			tbl.BELLERELApp = new DrameViaMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual,
+			tbl.BELLERELApp = new HabOnlineMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual,
             _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, this.ProxyUserName, this.ProxyPassword,this.ProxyDomain);
 			bool isSuccess = tbl.BELLERELApp.UpdateUsers(value.UserId,
 				value.Password,
@@ -184,7 +183,7 @@ namespace DrameVia
 
 			foreach(string userid in userIds)
 			{
-				tbl.BELLERELApp = new DrameViaMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual,
+				tbl.BELLERELApp = new HabOnlineMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual,
 				 _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, this.ProxyUserName, this.ProxyPassword,this.ProxyDomain);
 				result = tbl.BELLERELApp.DeleteUsers(userid);
 				if (!result)
@@ -200,7 +199,7 @@ namespace DrameVia
 			bool result = true;
 			foreach (string userid in userIds)
 			{
-				tbl.BELLERELApp = new DrameViaMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual, 
+				tbl.BELLERELApp = new HabOnlineMainteApp(tbl.ServiceURL, tbl.AuthenticationType, _config.ProxyUse, _config.ProxyManual, 
 				_config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, 
 				this.ProxyUserName, this.ProxyPassword,this.ProxyDomain);
 
@@ -221,7 +220,7 @@ namespace DrameVia
 			{
 				bool current = false;
 
-				tbl.BELLERELApp = new DrameViaMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, 
+				tbl.BELLERELApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, 
                     _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType,
 				this.ProxyUserName, this.ProxyPassword,this.ProxyDomain);
 

@@ -4,9 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DrameVia.Models;
-using BELLEREL.BELLERELUserCsvIo;
-using DrameVia.DataService;
 
 namespace DrameVia
 {

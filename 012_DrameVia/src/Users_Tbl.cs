@@ -1,5 +1,4 @@
 using DrameVia.OnlineManagementServiceReference;
-using BELLERELUserCsvIo.Common;
 
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,7 @@ namespace DrameVia
 {
 	class Users_Tbl
 	{
-		public DrameViaMainteApp BELLERELApp;
+		public HabOnlineMainteApp BELLERELApp;
 		private MgmtEntities _Context;
 		public string ServiceURL;
 		public int AuthenticationType;
@@ -28,7 +27,7 @@ namespace DrameVia
         /// <param name="password">パスワード情報</param>
 		public Users_Tbl(string username, string password,string domain)
 		{
-			BellerelConfigrationManager cm = new BellerelConfigrationManager();
+			HabConfigrationManager cm = new HabConfigrationManager();
 			ClientConfigration config = cm.LoadClientConfigration();
 
 			string serviceUrl = config.ServiceUrl;
@@ -62,7 +61,7 @@ namespace DrameVia
 			}
 
 			this.habusers = this.GetUsers();
-			this.BELLERELApp = new DrameViaMainteApp(serviceUrl + "/habdatamainteservice.svc", this.AuthenticationType, config.ProxyUse, config.ProxyManual,
+			this.BELLERELApp = new HabOnlineMainteApp(serviceUrl + "/habdatamainteservice.svc", this.AuthenticationType, config.ProxyUse, config.ProxyManual,
                 config.ProxyAddress, config.ProxyPort, config.ProxyUID, config.ProxyPWD, config.ProxyCredentialType, username, password,domain);
 			
 			this.ServiceURL = serviceUrl + "/habdatamainteservice.svc";
