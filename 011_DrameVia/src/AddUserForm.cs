@@ -159,7 +159,7 @@ namespace DrameVia
             ChkIsAdmin.UseVisualStyleBackColor = true;
             CmbAuthType.DropDownStyle = ComboBoxStyle.DropDownList;
             CmbAuthType.FormattingEnabled = true;
-            CmbAuthType.Items.AddRange(new object[] { "フォーム認証", "フェデレーション" });
+            CmbAuthType.Items.AddRange(new object[] { "フォーム認証", "ADFS" });
             CmbAuthType.Location = new Point(20, 195);
             CmbAuthType.Name = "CmbAuthType";
             CmbAuthType.Size = new Size(145, 20);

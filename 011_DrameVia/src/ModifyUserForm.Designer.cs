@@ -89,7 +89,7 @@ namespace DrameVia
             this.CmbAuthType.FormattingEnabled = true;
             this.CmbAuthType.Items.AddRange(new object[] {
             "フォーム認証",
-            "フェデレーション"});
+            "ADFS"});
             this.CmbAuthType.Location = new System.Drawing.Point(24, 101);
             this.CmbAuthType.Name = "CmbAuthType";
             this.CmbAuthType.Size = new System.Drawing.Size(145, 20);
