@@ -1,4 +1,4 @@
-using HABOnline.OnlineManagementServiceReference;
+using DrameVia.OnlineManagementServiceReference;
 using Microsoft.VisualBasic.FileIO;
 using System;
 using System.Collections.Generic;
@@ -212,6 +212,7 @@ namespace DrameVia
 
             var manager = new HabConfigrationManager();
             _config = manager.LoadClientConfigration();
+            if (_config == null) _config = new ClientConfigration();
 
             string _cookie = string.Empty;
 
