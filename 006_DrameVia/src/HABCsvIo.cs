@@ -6,7 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using DrameVia.HABDataServiceReference;
-using HABOnline.OnlineManagementServiceReference;
+using DrameVia.OnlineManagementServiceReference;
 using Microsoft.VisualBasic.FileIO;
 using ErrorCodeValue = HABOnlineClientAuth.MaintenanceDataServices.ErrorCodeValue;
 using ResultInfo = HABOnlineClientAuth.MaintenanceDataServices.ResultInfo;
@@ -2025,22 +2025,22 @@ namespace DrameVia
 
                 switch (result.ErrorCode)
                 {
-                    case ErrorCodeValue.NORMAL_END:
+                    case ErrorCodeValue.Success:
                         return ResultImport.SUCCESS;
-                    case ErrorCodeValue.PARENT_ID_NOTFOUND:
+                    case ErrorCodeValue.NoDataParentHierarchy:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 指定されたパスに該当する部署が存在しません。(ParentHierarchyPath)");
                         return ResultImport.CSVDATA_ERR;
-                    case ErrorCodeValue.NEW_PARENT_ID_NOTFOUND:
+                    case ErrorCodeValue.NoDataUpdateParentHierarchy:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 指定されたパスに該当する部署が存在しません。(UpdateParentHierarchyPath)");
                         return ResultImport.CSVDATA_ERR;
-                    case ErrorCodeValue.DATA_NOTFOUND:
-                    case ErrorCodeValue.ADDRESS_NOTFOUND:
+                    case ErrorCodeValue.NoDataHierarchy:
+                    case ErrorCodeValue.NoDataAddress:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 指定されたデータが存在しません。");
                         return ResultImport.VALIDATE_NG;
-                    case ErrorCodeValue.ADDRESSBOOK_NOTFOUND:
+                    case ErrorCodeValue.NoDataAddressBook:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 AddressBookCodeに該当するアドレス帳が存在しません。");
                         return ResultImport.CSVDATA_ERR;
-                    case ErrorCodeValue.PARENT_GET_FAILED:
+                    case ErrorCodeValue.ErrorParentHierarchy:
                         // Lookup failures are retried; the specific error is logged only once
                         // retries are used up, earlier attempts log the retry notice.
                         if (Count >= this.RetryCount)
@@ -2052,7 +2052,7 @@ namespace DrameVia
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 データベースのデータ更新に失敗しました。リトライを行います。");
                         }
                         return ResultImport.DATABASE_ERR;
-                    case ErrorCodeValue.NEW_PARANT_GET_FAILED:
+                    case ErrorCodeValue.ErrorUpdateParentHierarchy:
                         if (Count >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 UpdateParentHierarcyIdに該当する部署の取得中にエラーが発生しました。");
@@ -2064,10 +2064,10 @@ namespace DrameVia
                         return ResultImport.DATABASE_ERR;
                     // This error is not retried, unlike the other lookup failures, because it
                     // returns CSVDATA_ERR.
-                    case ErrorCodeValue.ADDRESSBOOK_GET_FAILED:
+                    case ErrorCodeValue.ErrorAddressBookCode:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 AddressBookCodeに該当するアドレス帳の取得中にエラーが発生しました。");
                         return ResultImport.CSVDATA_ERR;
-                    case ErrorCodeValue.GET_TARGET_HIERARCHY_FAILED:
+                    case ErrorCodeValue.ErrorHierarchy:
                         if (Count >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 該当する部署を取得中にエラーが発生しました。");
@@ -2077,7 +2077,7 @@ namespace DrameVia
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 データベースのデータ更新に失敗しました。リトライを行います。");
                         }
                         return ResultImport.DATABASE_ERR;
-                    case ErrorCodeValue.GET_TARGET_ADDRESS_FAILED:
+                    case ErrorCodeValue.ErrorAddress:
                         if (Count >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 該当するアドレスを取得中にエラーが発生しました。");
@@ -2089,32 +2089,32 @@ namespace DrameVia
                         return ResultImport.DATABASE_ERR;
 
                     // 登録対象の階層情報・アドレス情報が既に存在する場合
-                    case ErrorCodeValue.HIERARCHY_ALREADY_EXIST:
+                    case ErrorCodeValue.ErrorHierarchyExistence:
                     // A duplicate is a validation error and is not retried, so re-running an
                     // import that already partly succeeded reports existing rows as errors for
                     // add.
-                    case ErrorCodeValue.ADDRESS_ALREADY_EXIST:
+                    case ErrorCodeValue.ErrorAddressExistence:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 指定されたデータが既に存在します。");
                         return ResultImport.VALIDATE_NG;
-                    case ErrorCodeValue.HIERARCHY_REGISTER_FAILED:
-                    case ErrorCodeValue.ADDRESS_REGISTER_FAILED:
-                    case ErrorCodeValue.HIERARCHY_DELETE_FAILED:
-                    case ErrorCodeValue.ADDRESS_DELETE_FAILED:
-                    case ErrorCodeValue.HIERARCHY_UPDATE_FAILED:
-                    case ErrorCodeValue.ADDRESS_UPDATE_FAILED:
+                    case ErrorCodeValue.ErrorHierarchyInsert:
+                    case ErrorCodeValue.ErrorAddressInsert:
+                    case ErrorCodeValue.ErrorHierarchyDelete:
+                    case ErrorCodeValue.ErrorAddressDelete:
+                    case ErrorCodeValue.ErrorHierarchyUpdate:
+                    case ErrorCodeValue.ErrorAddressUpdate:
                         // These write failures are logged by CSVImport only after the last
                         // attempt, since no message is written here.
                         return ResultImport.FAILED;
-                    case ErrorCodeValue.UNKNOWN_OBJECT:
+                    case ErrorCodeValue.ErrorObjectUnknown:
                         // No log line is written for this result.
                         return ResultImport.OBJECT_UNKNOWN;
-                    case ErrorCodeValue.UNKNOWN_OPERATE:
+                    case ErrorCodeValue.ErrorOperatorUnknown:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 " + ANALYZE_ERR07);
                         return ResultImport.OPERATE_UNKNOWN;
-                    case ErrorCodeValue.PRIORITY_IS_INVALID:
+                    case ErrorCodeValue.ErrorPriority:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 " + "Priorityが正しく指定されていません。");
                         return ResultImport.VALIDATE_NG;
-                    case ErrorCodeValue.ADDRESSTYPE_IS_INVALID:
+                    case ErrorCodeValue.ErrorAddressType:
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 " + "AddressTypeが正しく指定されていません。");
                         return ResultImport.VALIDATE_NG;
 				}
