@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
-using HABMaintenanceApp;
 using DrameVia.Properties;
 
 namespace DrameVia
@@ -28,7 +27,7 @@ namespace DrameVia
         public bool VisibleCheckBox { get; set; }
 
         /// <summary>CSV制御クラスのインスタンス</summary>
-        private HABCsvIo.HABCsvIo HABCSV;
+        private HABCsvIo HABCSV;
 
         /// <summary>ログ制御クラスのインスタンス</summary>
         private LogIO _LogIO;
@@ -56,9 +55,9 @@ namespace DrameVia
             {
                 // For the non-mail variant there is no address text, so an empty string is
                 // returned.
-                if(this.HABCSV is HABCsvIo.HABMailAddressCsvIo)
+                if(this.HABCSV is HABMailAddressCsvIo)
                 {
-                    return ((HABCsvIo.HABMailAddressCsvIo)this.HABCSV).MailAddressesText;
+                    return ((HABMailAddressCsvIo)this.HABCSV).MailAddressesText;
                 }
                 return String.Empty;
             }
@@ -80,7 +79,7 @@ namespace DrameVia
             StatusPanel.Top = 0;
 
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.HABCSV = new HABCsvIo.HABMailAddressCsvIo(mailAddressText);
+            this.HABCSV = new HABMailAddressCsvIo(mailAddressText);
             this._LogIO = new LogIO();
         }
         /// <summary>
@@ -149,7 +148,7 @@ namespace DrameVia
                 return;
             }
 #endregion メールサービスの引数
-            this.HABCSV = new HABCsvIo.HABCsvIo(username, password, domain, select_adressbookcode, select_addressbookid, retryCount, retryInterval, oldVersion);
+            this.HABCSV = new HABCsvIo(username, password, domain, select_adressbookcode, select_addressbookid, retryCount, retryInterval, oldVersion);
             this._LogIO = new LogIO();
         }
         /// <summary>
@@ -203,7 +202,7 @@ namespace DrameVia
 
                 // The mail-address variant has no hierarchy data, so only the address count is
                 // shown.
-                if (this.HABCSV is HABCsvIo.HABMailAddressCsvIo)
+                if (this.HABCSV is HABMailAddressCsvIo)
                 {
                     Txt_Detail.Text = "アドレスデータ：" + this.HABCSV.GetAddressesCount().ToString() + "件\r\n";
                 }
@@ -468,7 +467,7 @@ namespace DrameVia
             // once even though this runs per record.
             Txt_Report.Text = string.Format("成功：{0} 件\r\n失敗：{1} 件\r\n", this.SuccessCount, this.FailedCount);
 
-            HABCsvIo.HABMailAddressCsvIo mail = this.HABCSV as HABCsvIo.HABMailAddressCsvIo;
+            HABMailAddressCsvIo mail = this.HABCSV as HABMailAddressCsvIo;
             // Only the mail-address variant tracks duplicate addresses. For the other variant the
             // report holds just the counts.
             if(mail != null && mail.ListDupplicateAddresses.Count > 0)
@@ -558,7 +557,7 @@ namespace DrameVia
             }
             else
             {
-                if (this.HABCSV is HABCsvIo.HABMailAddressCsvIo)
+                if (this.HABCSV is HABMailAddressCsvIo)
                 {
                     // The suggested name carries a timestamp down to the minute, for example
                     // HABExport202401011230.
