@@ -231,6 +231,7 @@ namespace DrameVia
         {
             this._config.ServiceUrl = serviceUrl;
             this._config.AuthenticationType = authenticationType;
+            this._config.LoginUserName = userId;
             this.onUserName = userId;
             this.onPassWord = password;
 
