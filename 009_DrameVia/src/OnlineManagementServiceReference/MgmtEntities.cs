@@ -33,9 +33,10 @@ namespace DrameVia.OnlineManagementServiceReference
     /// 契約サービスを表すクライアント側エンティティ クラスです。
     /// </summary>
     [System.Data.Services.Common.EntitySet("Services")]
-    [System.Data.Services.Common.DataServiceKey("ServiceType")]
+    [System.Data.Services.Common.DataServiceKey("CustomerId", "ServiceType")]
     public class Services
     {
+        public System.Guid CustomerId { get; set; }
         public int ServiceType { get; set; }
     }
 
