@@ -28,12 +28,23 @@ namespace DrameVia
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HABMaintenance));
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.menuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuMainte = new System.Windows.Forms.ToolStripMenuItem();
             this.menuGroups = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCsvSeparator = new System.Windows.Forms.ToolStripSeparator();
+            this.menuCsvImport = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCsvExport = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuSearch = new System.Windows.Forms.ToolStripMenuItem();
+            this.splitContainer = new System.Windows.Forms.SplitContainer();
+            this.treeHierarchies = new System.Windows.Forms.TreeView();
+            this.listAddresses = new System.Windows.Forms.ListView();
+            this.contextMenuMoveCopy = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.menuMove = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.panelAddressBook = new System.Windows.Forms.Panel();
             this.labelAddressBook = new System.Windows.Forms.Label();
             this.comboAddressBooks = new System.Windows.Forms.ComboBox();
@@ -42,6 +53,10 @@ namespace DrameVia
             this.menuStrip.SuspendLayout();
             this.panelAddressBook.SuspendLayout();
             this.statusStrip.SuspendLayout();
+            this.splitContainer.Panel1.SuspendLayout();
+            this.splitContainer.Panel2.SuspendLayout();
+            this.splitContainer.SuspendLayout();
+            this.contextMenuMoveCopy.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -70,7 +85,11 @@ namespace DrameVia
             // menuMainte
             // 
             this.menuMainte.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuGroups});
+            this.menuGroups,
+            this.menuCsvSeparator,
+            this.menuCsvImport,
+            this.menuCsvExport,
+            this.menuSearch});
             this.menuMainte.Enabled = false;
             this.menuMainte.Name = "menuMainte";
             this.menuMainte.Text = "メンテナンス(&M)";
@@ -80,6 +99,28 @@ namespace DrameVia
             this.menuGroups.Name = "menuGroups";
             this.menuGroups.Text = "利用グループ(&G)...";
             this.menuGroups.Click += new System.EventHandler(this.menuGroups_Click);
+            // 
+            // menuCsvSeparator
+            // 
+            this.menuCsvSeparator.Name = "menuCsvSeparator";
+            // 
+            // menuCsvImport
+            // 
+            this.menuCsvImport.Name = "menuCsvImport";
+            this.menuCsvImport.Text = "CSVインポート(&I)...";
+            this.menuCsvImport.Click += new System.EventHandler(this.menuCsvImport_Click);
+            // 
+            // menuCsvExport
+            // 
+            this.menuCsvExport.Name = "menuCsvExport";
+            this.menuCsvExport.Text = "CSVエクスポート(&E)...";
+            this.menuCsvExport.Click += new System.EventHandler(this.menuCsvExport_Click);
+            // 
+            // menuSearch
+            // 
+            this.menuSearch.Name = "menuSearch";
+            this.menuSearch.Text = "高度な検索(&S)...";
+            this.menuSearch.Click += new System.EventHandler(this.menuSearch_Click);
             // 
             // panelAddressBook
             // 
@@ -107,6 +148,56 @@ namespace DrameVia
             this.comboAddressBooks.Name = "comboAddressBooks";
             this.comboAddressBooks.Size = new System.Drawing.Size(300, 20);
             this.comboAddressBooks.TabIndex = 1;
+            this.comboAddressBooks.SelectedIndexChanged += new System.EventHandler(this.comboAddressBooks_SelectedIndexChanged);
+            // 
+            // splitContainer
+            // 
+            this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer.Location = new System.Drawing.Point(0, 60);
+            this.splitContainer.Name = "splitContainer";
+            this.splitContainer.Panel1.Controls.Add(this.treeHierarchies);
+            this.splitContainer.Panel2.Controls.Add(this.listAddresses);
+            this.splitContainer.Size = new System.Drawing.Size(784, 479);
+            this.splitContainer.SplitterDistance = 240;
+            this.splitContainer.TabIndex = 3;
+            // 
+            // treeHierarchies
+            // 
+            this.treeHierarchies.ContextMenuStrip = this.contextMenuMoveCopy;
+            this.treeHierarchies.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeHierarchies.HideSelection = false;
+            this.treeHierarchies.Name = "treeHierarchies";
+            this.treeHierarchies.TabIndex = 0;
+            this.treeHierarchies.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeHierarchies_AfterSelect);
+            // 
+            // listAddresses
+            // 
+            this.listAddresses.ContextMenuStrip = this.contextMenuMoveCopy;
+            this.listAddresses.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listAddresses.FullRowSelect = true;
+            this.listAddresses.HideSelection = false;
+            this.listAddresses.Name = "listAddresses";
+            this.listAddresses.TabIndex = 0;
+            this.listAddresses.View = System.Windows.Forms.View.Details;
+            // 
+            // contextMenuMoveCopy
+            // 
+            this.contextMenuMoveCopy.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuMove,
+            this.menuCopy});
+            this.contextMenuMoveCopy.Name = "contextMenuMoveCopy";
+            // 
+            // menuMove
+            // 
+            this.menuMove.Name = "menuMove";
+            this.menuMove.Text = "移動(&M)...";
+            this.menuMove.Click += new System.EventHandler(this.menuMove_Click);
+            // 
+            // menuCopy
+            // 
+            this.menuCopy.Name = "menuCopy";
+            this.menuCopy.Text = "コピー(&C)...";
+            this.menuCopy.Click += new System.EventHandler(this.menuCopy_Click);
             // 
             // statusStrip
             // 
@@ -126,6 +217,7 @@ namespace DrameVia
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 561);
+            this.Controls.Add(this.splitContainer);
             this.Controls.Add(this.panelAddressBook);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStrip);
@@ -141,6 +233,10 @@ namespace DrameVia
             this.panelAddressBook.PerformLayout();
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
+            this.splitContainer.Panel1.ResumeLayout(false);
+            this.splitContainer.Panel2.ResumeLayout(false);
+            this.splitContainer.ResumeLayout(false);
+            this.contextMenuMoveCopy.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -158,5 +254,15 @@ namespace DrameVia
         private System.Windows.Forms.ComboBox comboAddressBooks;
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel statusLabel;
+        private System.Windows.Forms.ToolStripSeparator menuCsvSeparator;
+        private System.Windows.Forms.ToolStripMenuItem menuCsvImport;
+        private System.Windows.Forms.ToolStripMenuItem menuCsvExport;
+        private System.Windows.Forms.ToolStripMenuItem menuSearch;
+        private System.Windows.Forms.SplitContainer splitContainer;
+        private System.Windows.Forms.TreeView treeHierarchies;
+        private System.Windows.Forms.ListView listAddresses;
+        private System.Windows.Forms.ContextMenuStrip contextMenuMoveCopy;
+        private System.Windows.Forms.ToolStripMenuItem menuMove;
+        private System.Windows.Forms.ToolStripMenuItem menuCopy;
     }
 }
