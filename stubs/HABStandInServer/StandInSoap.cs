@@ -325,6 +325,7 @@ namespace HABStandIn
                 Hierarchies row = data.Hierarchies.FirstOrDefault(h => h.AddressBookID == book && h.ParentHierarchyId == parent && h.DisplayName == csv.S("DisplayName"));
                 string newName = op == "update" ? csv.S("UpdateDisplayName") : csv.S("DisplayName");
                 if (op != "add" && row == null) return ErrorCodeValue.NoDataHierarchy;
+                if (op == "add" && row != null) return ErrorCodeValue.ErrorHierarchyExistence;
                 if (op == "remove")
                 {
                     data.RemoveHierarchy(row);
@@ -355,6 +356,7 @@ namespace HABStandIn
             Addresses address = data.Addresses.FirstOrDefault(x => x.AddressBookID == book && x.ParentHierarchyId == parent && x.Address == csv.S("Address"));
             string newAddress = op == "update" ? csv.S("UpdateAddress") : csv.S("Address");
             if (op != "add" && address == null) return ErrorCodeValue.NoDataAddress;
+            if (op == "add" && address != null) return ErrorCodeValue.ErrorAddressExistence;
             if (op == "remove")
             {
                 data.Addresses.Remove(address);
