@@ -42,9 +42,12 @@ namespace DrameVia
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.treeHierarchies = new System.Windows.Forms.TreeView();
             this.listAddresses = new System.Windows.Forms.ListView();
-            this.contextMenuMoveCopy = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.menuMove = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuCopy = new System.Windows.Forms.ToolStripMenuItem();
+            this.contextMenuHierarchy = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.menuMoveHierarchy = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCopyHierarchy = new System.Windows.Forms.ToolStripMenuItem();
+            this.contextMenuAddress = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.menuMoveAddress = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCopyAddress = new System.Windows.Forms.ToolStripMenuItem();
             this.panelAddressBook = new System.Windows.Forms.Panel();
             this.labelAddressBook = new System.Windows.Forms.Label();
             this.comboAddressBooks = new System.Windows.Forms.ComboBox();
@@ -56,7 +59,8 @@ namespace DrameVia
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
             this.splitContainer.SuspendLayout();
-            this.contextMenuMoveCopy.SuspendLayout();
+            this.contextMenuHierarchy.SuspendLayout();
+            this.contextMenuAddress.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -163,7 +167,7 @@ namespace DrameVia
             // 
             // treeHierarchies
             // 
-            this.treeHierarchies.ContextMenuStrip = this.contextMenuMoveCopy;
+            this.treeHierarchies.ContextMenuStrip = this.contextMenuHierarchy;
             this.treeHierarchies.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeHierarchies.HideSelection = false;
             this.treeHierarchies.Name = "treeHierarchies";
@@ -172,7 +176,7 @@ namespace DrameVia
             // 
             // listAddresses
             // 
-            this.listAddresses.ContextMenuStrip = this.contextMenuMoveCopy;
+            this.listAddresses.ContextMenuStrip = this.contextMenuAddress;
             this.listAddresses.Dock = System.Windows.Forms.DockStyle.Fill;
             this.listAddresses.FullRowSelect = true;
             this.listAddresses.HideSelection = false;
@@ -180,24 +184,43 @@ namespace DrameVia
             this.listAddresses.TabIndex = 0;
             this.listAddresses.View = System.Windows.Forms.View.Details;
             // 
-            // contextMenuMoveCopy
+            // contextMenuHierarchy
             // 
-            this.contextMenuMoveCopy.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuMove,
-            this.menuCopy});
-            this.contextMenuMoveCopy.Name = "contextMenuMoveCopy";
+            this.contextMenuHierarchy.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuMoveHierarchy,
+            this.menuCopyHierarchy});
+            this.contextMenuHierarchy.Name = "contextMenuHierarchy";
             // 
-            // menuMove
+            // menuMoveHierarchy
             // 
-            this.menuMove.Name = "menuMove";
-            this.menuMove.Text = "移動(&M)...";
-            this.menuMove.Click += new System.EventHandler(this.menuMove_Click);
+            this.menuMoveHierarchy.Name = "menuMoveHierarchy";
+            this.menuMoveHierarchy.Text = "移動(&M)...";
+            this.menuMoveHierarchy.Click += new System.EventHandler(this.menuMoveHierarchy_Click);
             // 
-            // menuCopy
+            // menuCopyHierarchy
             // 
-            this.menuCopy.Name = "menuCopy";
-            this.menuCopy.Text = "コピー(&C)...";
-            this.menuCopy.Click += new System.EventHandler(this.menuCopy_Click);
+            this.menuCopyHierarchy.Name = "menuCopyHierarchy";
+            this.menuCopyHierarchy.Text = "コピー(&C)...";
+            this.menuCopyHierarchy.Click += new System.EventHandler(this.menuCopyHierarchy_Click);
+            // 
+            // contextMenuAddress
+            // 
+            this.contextMenuAddress.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuMoveAddress,
+            this.menuCopyAddress});
+            this.contextMenuAddress.Name = "contextMenuAddress";
+            // 
+            // menuMoveAddress
+            // 
+            this.menuMoveAddress.Name = "menuMoveAddress";
+            this.menuMoveAddress.Text = "移動(&M)...";
+            this.menuMoveAddress.Click += new System.EventHandler(this.menuMoveAddress_Click);
+            // 
+            // menuCopyAddress
+            // 
+            this.menuCopyAddress.Name = "menuCopyAddress";
+            this.menuCopyAddress.Text = "コピー(&C)...";
+            this.menuCopyAddress.Click += new System.EventHandler(this.menuCopyAddress_Click);
             // 
             // statusStrip
             // 
@@ -236,7 +259,8 @@ namespace DrameVia
             this.splitContainer.Panel1.ResumeLayout(false);
             this.splitContainer.Panel2.ResumeLayout(false);
             this.splitContainer.ResumeLayout(false);
-            this.contextMenuMoveCopy.ResumeLayout(false);
+            this.contextMenuHierarchy.ResumeLayout(false);
+            this.contextMenuAddress.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -261,8 +285,11 @@ namespace DrameVia
         private System.Windows.Forms.SplitContainer splitContainer;
         private System.Windows.Forms.TreeView treeHierarchies;
         private System.Windows.Forms.ListView listAddresses;
-        private System.Windows.Forms.ContextMenuStrip contextMenuMoveCopy;
-        private System.Windows.Forms.ToolStripMenuItem menuMove;
-        private System.Windows.Forms.ToolStripMenuItem menuCopy;
+        private System.Windows.Forms.ContextMenuStrip contextMenuHierarchy;
+        private System.Windows.Forms.ToolStripMenuItem menuMoveHierarchy;
+        private System.Windows.Forms.ToolStripMenuItem menuCopyHierarchy;
+        private System.Windows.Forms.ContextMenuStrip contextMenuAddress;
+        private System.Windows.Forms.ToolStripMenuItem menuMoveAddress;
+        private System.Windows.Forms.ToolStripMenuItem menuCopyAddress;
     }
 }

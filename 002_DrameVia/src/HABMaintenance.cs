@@ -433,35 +433,47 @@ namespace DrameVia
 
             List<Addresses> found = this.addressList.FindAll(this.IsMatch);
             this.ShowAddresses(found);
-            if (found.Count == 0)
-            {
-                this.statusLabel.Text = string.Empty;
-                MessageBox.Show(Properties.Resources.AddressNotFoundAfterSearch, Properties.Resources.FormTitle_Default, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            else
-            {
-                this.statusLabel.Text = Properties.Resources.AddressFoundAfterSearch;
-            }
+            this.statusLabel.Text = found.Count > 0 ? Properties.Resources.AddressFoundAfterSearch : Properties.Resources.AddressNotFoundAfterSearch;
         }
 
         /// <summary>
-        /// [移動]メニュー（ツリーは部署、一覧は選択中のアドレス）
+        /// [移動]メニュー（ツリー：選択中の部署）
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void menuMove_Click(object sender, EventArgs e)
+        private void menuMoveHierarchy_Click(object sender, EventArgs e)
         {
-            this.MoveOrCopy(ModeMove);
+            this.MoveOrCopy(ModeMove, false);
         }
 
         /// <summary>
-        /// [コピー]メニュー（ツリーは部署、一覧は選択中のアドレス）
+        /// [コピー]メニュー（ツリー：選択中の部署）
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void menuCopy_Click(object sender, EventArgs e)
+        private void menuCopyHierarchy_Click(object sender, EventArgs e)
         {
-            this.MoveOrCopy(ModeCopy);
+            this.MoveOrCopy(ModeCopy, false);
+        }
+
+        /// <summary>
+        /// [移動]メニュー（一覧：選択中のアドレス）
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void menuMoveAddress_Click(object sender, EventArgs e)
+        {
+            this.MoveOrCopy(ModeMove, true);
+        }
+
+        /// <summary>
+        /// [コピー]メニュー（一覧：選択中のアドレス）
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void menuCopyAddress_Click(object sender, EventArgs e)
+        {
+            this.MoveOrCopy(ModeCopy, true);
         }
 
         /// <summary>
@@ -654,11 +666,11 @@ namespace DrameVia
         /// 部署またはアドレスの移動・コピー（移動先・コピー先はHABMSelectで選択）
         /// </summary>
         /// <param name="mode">1：移動／2：コピー</param>
-        private void MoveOrCopy(int mode)
+        /// <param name="isAddress">アドレスの場合 true（部署の場合 false）</param>
+        private void MoveOrCopy(int mode, bool isAddress)
         {
             AddressBooks book = this.SelectedAddressBook;
             TreeNode root = this.treeHierarchies.Nodes.Count > 0 ? this.treeHierarchies.Nodes[0] : null;
-            bool isAddress = this.contextMenuMoveCopy.SourceControl == this.listAddresses;
             List<TreeNode> sources = new List<TreeNode>();
             List<int> kinds = new List<int>();
             List<Addresses> addresses = new List<Addresses>();
