@@ -35,7 +35,6 @@ namespace DrameVia
             // 
             // BtnOk
             // 
-            this.BtnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.BtnOk.Location = new System.Drawing.Point(58, 313);
             this.BtnOk.Name = "BtnOk";
             this.BtnOk.Size = new System.Drawing.Size(100, 25);

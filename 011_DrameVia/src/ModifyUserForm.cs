@@ -56,6 +56,8 @@ namespace DrameVia
             InputValue.ExpDate = DtpExpDate.Value;
             InputValue.Enabled = ChkEnabled.Checked;
             isOK = true;
+            // OKボタンに DialogResult を持たせず、ここで設定する（Monoは DialogResult 設定時に FormClosing を発生させるため、終了時の入力チェックをこの後に行う）
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>

@@ -57,7 +57,6 @@ namespace DrameVia
             // 
             // BtnOk
             // 
-            this.BtnOk.DialogResult = DialogResult.OK;
             this.BtnOk.Location = new System.Drawing.Point(58, 191);
             this.BtnOk.Name = "BtnOk";
             this.BtnOk.Size = new System.Drawing.Size(100, 25);

@@ -46,12 +46,14 @@ namespace DrameVia
         /// <param name="e"></param>
         private void BtnOk_Click(object sender, EventArgs e)
         {
-            // Runs before FormClosing, because the OK button's DialogResult closes the form after
-            // this click.
+            // The OK button has no DialogResult of its own: it is set here, after isOK, so that
+            // FormClosing runs after this click also under Mono, which raises it as soon as
+            // DialogResult is set.
             InputValue.IsAdmin = ChkIsAdmin.Checked;
             InputValue.Enabled = true;
             
             isOK = true;
+            DialogResult = DialogResult.OK;
         }
         
         /// <summary>
