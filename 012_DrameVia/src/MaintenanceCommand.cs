@@ -64,9 +64,8 @@ namespace DrameVia
 				return new ListViewItem(
 					new string[]{u.UserId
 					,UserProperty.GetIsAdminString(u.IsAdmin)
-					,UserProperty.GetExpirationDate(u.ExpirationDate,"yyyy/MM/dd")
-					,UserProperty.GetEnabledString(u.Enabled)
-					,UserProperty.GetDateString(u.CreatedDate)});
+					,UserProperty.GetDateString(u.CreatedDate)
+					,UserProperty.GetDateString(u.LastModified)});
 			}).ToArray();
 		}
 
