@@ -8,7 +8,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Microsoft.VisualBasic.FileIO;
 using DrameVia.HABDataServiceReference;
-using DrameViaClientAuth.MaintenanceDataServices;
+using HABOnlineClientAuth.MaintenanceDataServices;
 using DrameVia.OnlineManagementServiceReference;
 
 namespace DrameVia
@@ -53,7 +53,7 @@ namespace DrameVia
         private DrameVia.HABDataServiceReference.Entities DbGetApi;
         private DrameVia.OnlineManagementServiceReference.MgmtEntities MgmtDbGetApi;
 
-        private DrameViaMainteApp DbSetApi;
+        private HabOnlineMainteApp DbSetApi;
 
         private HABCSVLog CSVLog;
 
@@ -331,7 +331,7 @@ namespace DrameVia
                 }
             }
 
-            this.DbSetApi = new DrameViaMainteApp(url + "/HABDataMainteService.svc", authtype,
+            this.DbSetApi = new HabOnlineMainteApp(url + "/HABDataMainteService.svc", authtype,
                 proxyuse, proxymanual, proxyaddress, proxyport, proxyuid, proxypwd, proxyatuthtype, strWinUser, strWinPass, ""
                 );
             // Only Basic authentication signs in and gets a cookie. For other types, cookie stays
@@ -1192,102 +1192,102 @@ namespace DrameVia
         {
             switch (resultInfo.ErrorCode)
             {
-                case ErrorCodeValue.OPERATOR:
+                case ErrorCodeValue.ErrorOperatorUnknown:
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 Operatorが正しく設定されていません。");
                     break;
-                case ErrorCodeValue.CLASSOBJECT:
+                case ErrorCodeValue.ErrorObjectUnknown:
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 ClassObjectが正しく指定されていません。");
                     break;
-                case ErrorCodeValue.EXCLUSION:
+                case ErrorCodeValue.ErrorExclusionUnknown:
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 Exclusionが正しく設定されていません。");
                     break;
-                case ErrorCodeValue.ENABLED:
+                case ErrorCodeValue.ErrorEnabledUnknown:
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 Enabledが正しく設定されていません。");
                     break;
 
                 #region エラー群
 
-                case ErrorCodeValue.GROUPNAME_BLANK:      // GroupNameが入力されていない
+                case ErrorCodeValue.ErrorAddressBookGroupsNameEmpty:      // GroupNameが入力されていない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 GroupNameが指定されていません。");
                     break;
 
-                case ErrorCodeValue.UPDATEGROUPNAME_BLANK:      // UpdateGroupNameが入力されていない
+                case ErrorCodeValue.ErrorAddressBookGroupsUpdateNameEmpty:      // UpdateGroupNameが入力されていない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UpdateGroupNameが指定されていません。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKCODE_BLANK:      // AddressBookCodeが入力されていない
+                case ErrorCodeValue.ErrorAddressBookCodeEmpty:      // AddressBookCodeが入力されていない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 AddressBookCodeが指定されていません。");
                     break;
 
-                case ErrorCodeValue.USERID_BLANK:      // UserIdが入力されていない
+                case ErrorCodeValue.ErrorUserIdEmpty:      // UserIdが入力されていない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UserIdが指定されていません。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKCODE_NODATA:    // 対象のアドレス帳が存在しない
+                case ErrorCodeValue.NoDataAddressBook:    // 対象のアドレス帳が存在しない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 AddressBookCodeに該当するアドレス帳が存在しません。");
                     break;
 
-                case ErrorCodeValue.GROUPNAME_NODATA:    // 対象の利用グループが存在しない
+                case ErrorCodeValue.NoDataAddressBookGroups:    // 対象の利用グループが存在しない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 GroupNameに該当する利用グループが存在しません。");
                     break;
 
-                case ErrorCodeValue.USERID_NODATA:    // 対象の利用グループユーザーが存在しない
+                case ErrorCodeValue.NoDataAddressBookGroupUsers:    // 対象の利用グループユーザーが存在しない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UserIdに該当する利用グループのユーザーが存在しません。");
                     break;
 
-                case ErrorCodeValue.GROUPNAME_OUTLENGTH:    // GroupNameの文字長オーバー
+                case ErrorCodeValue.ErrorAddressBookGroupsNameLength:    // GroupNameの文字長オーバー
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 GroupNameの桁数が設定値を超えています。");
                     break;
 
-                case ErrorCodeValue.UPDATEGROUPNAME_OUTLENGTH:    // UpdateGroupNameの文字長オーバー
+                case ErrorCodeValue.ErrorAddressBookGroupsUpdateNameLength:    // UpdateGroupNameの文字長オーバー
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UpdateGroupNameの桁数が設定値を超えています。");
                     break;
 
-                case ErrorCodeValue.USERID_OUTLENGTH:    // UserIdの文字長オーバー
+                case ErrorCodeValue.ErrorUserIdLength:    // UserIdの文字長オーバー
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UserIdの桁数が設定値を超えています。");
                     break;
 
-                case ErrorCodeValue.USERID_FORMAT:    // UserIdがメール形式ではない
+                case ErrorCodeValue.ErrorUserIdFormat:    // UserIdがメール形式ではない
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UserIdがメールアドレス形式ではありません。");
                     break;
 
-                case ErrorCodeValue.GROUPNAME_ALREADYDATA:    // GroupNameが既に登録されている
+                case ErrorCodeValue.ErrorAddressBookGroupsExistence:    // GroupNameが既に登録されている
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 GroupNameに該当する利用グループが既に存在します。");
                     break;
 
-                case ErrorCodeValue.UPDATEGROUPNAME_ALREADYDATA:    // UpdateGroupNameが既に登録されている
+                case ErrorCodeValue.ErrorAddressBookGroupsUpdateNameExistence:    // UpdateGroupNameが既に登録されている
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UpdateGroupNameに該当する利用グループが既に存在します。");
                     break;
 
-                case ErrorCodeValue.USERID_ALREADYDATA:    // UserIdが既に登録されている
+                case ErrorCodeValue.ErrorAddressBookGroupUsersExistence:    // UserIdが既に登録されている
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 UserIdに該当する利用グループのユーザーが既に存在します。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUP_ADD:    // 利用グループの登録に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupsInsert:    // 利用グループの登録に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 利用グループの登録に失敗しました。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUP_REMOVE:    // 利用グループの削除に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupsDelete:    // 利用グループの削除に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 利用グループの削除に失敗しました。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUP_UPDATE:    // 利用グループの更新に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupsUpdate:    // 利用グループの更新に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 利用グループの更新に失敗しました。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUP_UPDATEENABLE:    // アドレス帳の有効化に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupBookIdsInsert:    // アドレス帳の有効化に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 アドレス帳の有効化に失敗しました。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUP_UPDATEDISABLE:    // アドレス帳の無効化に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupBookIdsDelete:    // アドレス帳の無効化に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 アドレス帳の無効化に失敗しました。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUPUSER_ADD:    // 利用ユーザーの登録に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupUsersInsert:    // 利用ユーザーの登録に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 ユーザーの登録に失敗しました。");
                     break;
 
-                case ErrorCodeValue.ADDRESSBOOKGROUPUSER_REMOVE:    // 利用ユーザーの削除に失敗する
+                case ErrorCodeValue.ErrorAddressBookGroupUsersDelete:    // 利用ユーザーの削除に失敗する
                     this.CSVLog.LogOutput(resultInfo.Index.ToString() + "行目 ユーザーの削除に失敗しました。");
                     break;
 
