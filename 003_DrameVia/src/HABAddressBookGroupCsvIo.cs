@@ -429,8 +429,6 @@ namespace DrameVia
                 string[] rawLine;
                 int colCount = 0;
                 int csvColCount = Enum.GetNames(typeof(CSVGroupColumn)).Length;
-                // This flag is never set back to true. Once one row has fewer than seven fields,
-                // that row and every later row in the file are read in the six-column layout.
                 bool IsExclusionCol = true;
 
                 while (!parser.EndOfData)
@@ -444,10 +442,7 @@ namespace DrameVia
                         continue;
 
                     // Exclusionなしを許容する
-                    if (colCount < csvColCount)
-                    {
-                        IsExclusionCol = false;
-                    }
+                    IsExclusionCol = colCount >= csvColCount;
 
                     // Operator is lower-cased here and stored that way. The other fields keep
                     // their case and surrounding spaces (TrimWhiteSpace is false).
