@@ -34,6 +34,7 @@ namespace DrameVia
             this.menuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuMainte = new System.Windows.Forms.ToolStripMenuItem();
             this.menuGroups = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.panelAddressBook = new System.Windows.Forms.Panel();
             this.labelAddressBook = new System.Windows.Forms.Label();
             this.comboAddressBooks = new System.Windows.Forms.ComboBox();
@@ -70,7 +71,8 @@ namespace DrameVia
             // menuMainte
             // 
             this.menuMainte.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuGroups});
+            this.menuGroups,
+            this.menuUsers});
             this.menuMainte.Enabled = false;
             this.menuMainte.Name = "menuMainte";
             this.menuMainte.Text = "メンテナンス(&M)";
@@ -80,6 +82,12 @@ namespace DrameVia
             this.menuGroups.Name = "menuGroups";
             this.menuGroups.Text = "利用グループ(&G)...";
             this.menuGroups.Click += new System.EventHandler(this.menuGroups_Click);
+            // 
+            // menuUsers
+            // 
+            this.menuUsers.Name = "menuUsers";
+            this.menuUsers.Text = "ユーザー(&U)...";
+            this.menuUsers.Click += new System.EventHandler(this.menuUsers_Click);
             // 
             // panelAddressBook
             // 
@@ -153,6 +161,7 @@ namespace DrameVia
         private System.Windows.Forms.ToolStripMenuItem menuExit;
         private System.Windows.Forms.ToolStripMenuItem menuMainte;
         private System.Windows.Forms.ToolStripMenuItem menuGroups;
+        private System.Windows.Forms.ToolStripMenuItem menuUsers;
         private System.Windows.Forms.Panel panelAddressBook;
         private System.Windows.Forms.Label labelAddressBook;
         private System.Windows.Forms.ComboBox comboAddressBooks;

@@ -146,6 +146,21 @@ namespace DrameVia
             }
         }
 
+        /// <summary>
+        /// [ユーザー]メニュー（フォーム認証：UserMainteForm／Windows認証：UserMainteFormOnpre）
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void menuUsers_Click(object sender, EventArgs e)
+        {
+            using (Form _userForm = this._config.AuthenticationType == 1
+                ? (Form)new UserMainteForm(this._config.LoginUserName)
+                : new UserMainteFormOnpre(this.onUserName, this.onPassWord, this.onDomain))
+            {
+                _userForm.ShowDialog(this);
+            }
+        }
+
         #endregion
 
         #region メソッド
