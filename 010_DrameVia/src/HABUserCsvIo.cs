@@ -267,7 +267,7 @@ namespace DrameVia
             //認証の確認
             if (!DbSetApi.IsAdmin(uid))
             {
-                throw new Exception(uid + ANALYZE_ERR11);
+                throw new Exception(uid + "は管理者に設定されていません。");
             }
         }
         /// <summary>
