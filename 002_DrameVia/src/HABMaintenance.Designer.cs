@@ -35,6 +35,7 @@ namespace DrameVia
             this.menuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuMainte = new System.Windows.Forms.ToolStripMenuItem();
             this.menuGroups = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.menuCsvSeparator = new System.Windows.Forms.ToolStripSeparator();
             this.menuCsvImport = new System.Windows.Forms.ToolStripMenuItem();
             this.menuCsvExport = new System.Windows.Forms.ToolStripMenuItem();
@@ -90,6 +91,7 @@ namespace DrameVia
             // 
             this.menuMainte.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuGroups,
+            this.menuUsers,
             this.menuCsvSeparator,
             this.menuCsvImport,
             this.menuCsvExport,
@@ -103,6 +105,12 @@ namespace DrameVia
             this.menuGroups.Name = "menuGroups";
             this.menuGroups.Text = "利用グループ(&G)...";
             this.menuGroups.Click += new System.EventHandler(this.menuGroups_Click);
+            // 
+            // menuUsers
+            // 
+            this.menuUsers.Name = "menuUsers";
+            this.menuUsers.Text = "ユーザー(&U)...";
+            this.menuUsers.Click += new System.EventHandler(this.menuUsers_Click);
             // 
             // menuCsvSeparator
             // 
@@ -273,6 +281,7 @@ namespace DrameVia
         private System.Windows.Forms.ToolStripMenuItem menuExit;
         private System.Windows.Forms.ToolStripMenuItem menuMainte;
         private System.Windows.Forms.ToolStripMenuItem menuGroups;
+        private System.Windows.Forms.ToolStripMenuItem menuUsers;
         private System.Windows.Forms.Panel panelAddressBook;
         private System.Windows.Forms.Label labelAddressBook;
         private System.Windows.Forms.ComboBox comboAddressBooks;
