@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -33,25 +32,9 @@ namespace HAB.Tests
         private string Log => Path.Combine(dir, "tool.log");
 
         /// <summary>mono &lt;tool&gt; args /L log /U admin /P admin123 /S stand-in: exit code and console output.</summary>
-        private (int Code, string Output) Run(string tool, params string[] args)
-        {
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, tool) + "\" "
-                + string.Join(" ", args.Concat(new[] { "/L", Log, "/U", "admin", "/P", "admin123", "/S", server.BaseAddress }).Select(a => "\"" + a + "\"")))
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = dir,
-                StandardOutputEncoding = Encoding.UTF8,
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["LC_ALL"] = "C.UTF-8";
-            using (Process process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return (process.ExitCode, output);
-            }
-        }
+        private (int Code, string Output) Run(string tool, params string[] args) =>
+            ToolProcess.Run(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, tool),
+                args.Concat(new[] { "/L", Log, "/U", "admin", "/P", "admin123", "/S", server.BaseAddress }), dir, "LC_ALL=C.UTF-8");
 
         /// <summary>A CSV as users write it (Shift_JIS).</summary>
         private string Csv(string name, params string[] lines)

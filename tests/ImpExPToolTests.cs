@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -42,20 +41,8 @@ namespace HAB.Tests
             string testDir = Path.GetDirectoryName(new Uri(typeof(ImpExPToolTests).Assembly.CodeBase).LocalPath);
             string exe = Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "007_DrameVia", "bin",
                 new DirectoryInfo(testDir).Parent.Name, "net48", "HABImpExPTool.exe"));
-            var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""))
-                + " /L \"" + Path.Combine(dir, "tool.log") + "\" /S " + server.BaseAddress)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(dir, "config");
-            using (Process process = Process.Start(info))
-            {
-                process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return process.ExitCode;
-            }
+            return ToolProcess.Run(exe, args.Concat(new[] { "/L", Path.Combine(dir, "tool.log"), "/S", server.BaseAddress }),
+                null, "XDG_CONFIG_HOME=" + Path.Combine(dir, "config")).Code;
         }
 
         /// <summary>Writes a Shift-JIS CSV; rows are padded with empty cells to the header's width.</summary>

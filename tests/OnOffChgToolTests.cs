@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -28,18 +27,7 @@ namespace HAB.Tests
         private int RunTool(params string[] args)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HABAddressBookOnOffChgTool.exe");
-            var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args) + " /U admin /P admin123 /L \"" + log + "\" /S " + server.BaseAddress)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            info.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (var p = Process.Start(info))
-            {
-                p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return p.ExitCode;
-            }
+            return ToolProcess.Run(exe, args.Concat(new[] { "/U", "admin", "/P", "admin123", "/L", log, "/S", server.BaseAddress })).Code;
         }
 
         private bool Enabled(string code)
