@@ -111,10 +111,11 @@ namespace HAB.Tests
         }
 
         [Fact]
-        public void DropRemovesTheHierarchiesAndAddressesOfTheGivenBookOnly()
+        public void DropRemovesTheHierarchiesAndAddressesOfTheGivenBookOnlyWithFormsOrWindowsSignIn()
         {
             Expect(1, "/DROP", "/U", "admin", "/P", "admin123", "/ADDRESSBOOKCODE", "NOBOOK");
-            Expect(0, "/DROP", "/U", "admin", "/P", "admin123", "/ADDRESSBOOKCODE", "BOOK02");
+            // Windows authentication: each call carries the user's credentials.
+            Expect(0, "/DROP", "/A", "2", "/U", "DOMAIN\\admin", "/P", "admin123", "/ADDRESSBOOKCODE", "BOOK02");
             Assert.DoesNotContain(server.Data.Hierarchies, h => h.AddressBookID == 2);
             Assert.DoesNotContain(server.Data.Addresses, a => a.AddressBookID == 2);
             Assert.Equal(3, server.Data.Hierarchies.Count(h => h.AddressBookID == 1));
@@ -130,6 +131,8 @@ namespace HAB.Tests
                 "add,boss@example.local,boss123,1,1,2099/12/31,1",
                 "add,someone@other.example,pw,0,1,2099/12/31,1",
                 "add,user2,pw,0,1,2099/12/31,1");
+            Expect(1, "/UI", "/F", first, "/U", "admin", "/P", "wrongpw");
+            Assert.DoesNotContain(server.Data.Users, u => u.UserId == "boss@example.local");
             Expect(1, "/UI", "/F", first, "/U", "admin", "/P", "admin123");
             Users boss = server.Data.Users.Single(u => u.UserId == "boss@example.local");
             Assert.Equal(Hash(SHA1.Create(), "boss123"), boss.Password);

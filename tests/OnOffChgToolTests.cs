@@ -24,10 +24,12 @@ namespace HAB.Tests
             if (Directory.Exists(Path.GetDirectoryName(log))) Directory.Delete(Path.GetDirectoryName(log), true);
         }
 
-        private int RunTool(params string[] args)
+        private int RunTool(params string[] args) => RunToolAs("admin123", args);
+
+        private int RunToolAs(string password, params string[] args)
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HABAddressBookOnOffChgTool.exe");
-            return ToolProcess.Run(exe, args.Concat(new[] { "/U", "admin", "/P", "admin123", "/L", log, "/S", server.BaseAddress })).Code;
+            return ToolProcess.Run(exe, args.Concat(new[] { "/U", "admin", "/P", password, "/L", log, "/S", server.BaseAddress })).Code;
         }
 
         private bool Enabled(string code)
@@ -54,13 +56,16 @@ namespace HAB.Tests
         }
 
         [Fact]
-        public void RefusesAnUnknownCodeAndBothSwitchesWithExitCodeOne()
+        public void RefusesAnUnknownCodeBothSwitchesAndAWrongPasswordWithExitCodeOne()
         {
             Assert.Equal(1, RunTool("/C", "NOBOOK", "/F"));
             Assert.Contains("アドレス帳コードが正しく設定されていません。", Log());
 
             Assert.Equal(1, RunTool("/C", "BOOK01", "/N", "/F"));
             Assert.Contains("公開(/N)と非公開(/F)が両方指定されています。", Log());
+
+            // A refused sign-in: the service refuses the later calls too.
+            Assert.Equal(1, RunToolAs("wrongpw", "/C", "BOOK01", "/F"));
             Assert.True(Enabled("BOOK01") && Enabled("BOOK02"));
         }
     }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Services.Client;
 using System.Linq;
+using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using DrameVia;
@@ -56,6 +58,15 @@ namespace HAB.Tests
             var refused = new HabOnlineMainteApp(Url);
             Assert.Equal(0, refused.Signin("admin", "admin124"));
             Assert.True(string.IsNullOrEmpty(refused.Cookie));
+            // Without a signed-in session (cookie, or a Windows user's credentials) every call gets 401.
+            var error = Assert.Throws<WebException>(() => refused.IsAdmin("admin"));
+            Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)error.Response).StatusCode);
+            Assert.Throws<DataServiceQueryException>(() => new Entities(new Uri(server.BaseAddress + "/HABDataService.svc")) { Cookie = ".HABAUTH=0123abcd" }
+                .CreateQuery<AddressBooks>("/GetAddressBooksV422").ToList());
+            refused.CreateWebRequest(Url, 2, "DOMAIN\\admin", "admin124");
+            Assert.Throws<WebException>(() => refused.IsAdmin("admin"));
+            refused.CreateWebRequest(Url, 2, "DOMAIN\\admin", "admin123");
+            Assert.True(refused.IsAdmin("admin"));
             Assert.Equal(2, Signin("olduser", "old123"));
             Assert.True(App().IsAdmin("admin"));
             Assert.False(App().IsAdmin("user1"));

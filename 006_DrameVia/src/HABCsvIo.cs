@@ -685,6 +685,28 @@ namespace DrameVia
                 MgmtDbGetApi.Cookie = apikey;
             }
 
+            // Explicit network credentials are attached only for integrated authentication; under
+            // forms sign-in the shared cookie carries the session instead.
+            if (DbGetApi.MainteAuthType != 1)
+            {
+                if (string.IsNullOrEmpty(loginName))
+                {
+                    // An empty login name means the current Windows identity is used for both read
+                    // clients.
+                    DbGetApi.Credentials = CredentialCache.DefaultCredentials;
+                    MgmtDbGetApi.Credentials = CredentialCache.DefaultCredentials;
+                }
+                else
+                {
+                    DbGetApi.Credentials = new NetworkCredential(loginName, loginPassword);
+                    MgmtDbGetApi.Credentials = new NetworkCredential(loginName, loginPassword);
+                    // The login name and password are kept so that every retry in CSVImport and
+                    // Drop can rebuild the write request with the same identity.
+                    this.AppUserName = loginName;
+                    this.AppPassword = loginPassword;
+                }
+            }
+
             // 管理者権限かどうかをチェック
             if (!DbSetApi.IsAdmin(userName))
             {
@@ -716,28 +738,6 @@ namespace DrameVia
             this.AppProxyuid = proxyuid;
             this.AppProxypwd = proxypwd;
             this.AppProxyatuthtype = proxyatuthtype;
-
-            // Explicit network credentials are attached only for integrated authentication; under
-            // forms sign-in the shared cookie carries the session instead.
-            if (DbGetApi.MainteAuthType != 1)
-            {
-                if (string.IsNullOrEmpty(loginName))
-                {
-                    // An empty login name means the current Windows identity is used for both read
-                    // clients.
-                    DbGetApi.Credentials = CredentialCache.DefaultCredentials;
-                    MgmtDbGetApi.Credentials = CredentialCache.DefaultCredentials;
-                }
-                else
-                {
-                    DbGetApi.Credentials = new NetworkCredential(loginName, loginPassword);
-                    MgmtDbGetApi.Credentials = new NetworkCredential(loginName, loginPassword);
-                    // The login name and password are kept so that every retry in CSVImport and
-                    // Drop can rebuild the write request with the same identity.
-                    this.AppUserName = loginName;
-                    this.AppPassword = loginPassword;
-                }
-            }
 
             this.AppCookie = apikey;
 

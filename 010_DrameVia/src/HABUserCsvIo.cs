@@ -231,7 +231,7 @@ namespace DrameVia
                 ProxyPWD = proxypwd
             };
             DbSetApi = new HabOnlineMainteApp(url + @"/HABDataMainteService.svc", authtype,
-                proxyuse, proxymanual, proxyaddress, proxyport, proxyuid, proxypwd, proxyatuthtype, "", "", "");
+                proxyuse, proxymanual, proxyaddress, proxyport, proxyuid, proxypwd, proxyatuthtype, uid, pass, "");
             AppServiceURL = url + @"/HABDataMainteService.svc";
             AuthenticationType = proxyatuthtype;
             AppUserName = uid;

@@ -5,6 +5,9 @@
 //   /HABDataService.svc/<operation>      OData Atom feeds (StandInOData)
 //   /OnlineManagementService.svc/<operation>
 // Data lives in memory (StandInData), seeded from seed.xml at every start.
+// Only Signin goes through without signing in: every other call carries the cookie of a successful
+// Signin (forms authentication) or answers an HTTP Basic challenge with an enabled user's ID and
+// password (Windows authentication); anything else gets 401.
 using System;
 using System.IO;
 using System.Net;
@@ -37,6 +40,8 @@ namespace HABStandIn
             soap = new StandInSoap(Data);
             odata = new StandInOData(Data);
             listener.Prefixes.Add(BaseAddress + "/");
+            listener.AuthenticationSchemeSelectorDelegate = request =>
+                IsSignin(request) || soap.HasSession(request) ? AuthenticationSchemes.Anonymous : AuthenticationSchemes.Basic;
             listener.Start();
             thread = new Thread(Serve) { IsBackground = true, Name = "HABStandInServer" };
             thread.Start();
@@ -96,15 +101,22 @@ namespace HABStandIn
                 {
                     lock (Data)
                     {
-                        string path = context.Request.Url.AbsolutePath.TrimEnd('/');
-                        if (path.EndsWith("/habdatamainteservice.svc", StringComparison.OrdinalIgnoreCase))
+                        bool signedIn = soap.HasSession(context.Request) || soap.Authenticates(context.User?.Identity as HttpListenerBasicIdentity);
+                        if (IsSoap(context.Request))
                         {
-                            soap.Handle(context, Log);
+                            soap.Handle(context, Log, signedIn);
                         }
                         else
                         {
                             Log?.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery);
-                            odata.Handle(context);
+                            if (signedIn)
+                            {
+                                odata.Handle(context);
+                            }
+                            else
+                            {
+                                Unauthorized(context, Log);
+                            }
                         }
                     }
                 }
@@ -120,6 +132,21 @@ namespace HABStandIn
                     }
                 }
             }
+        }
+
+        private static bool IsSoap(HttpListenerRequest request) =>
+            request.Url.AbsolutePath.TrimEnd('/').EndsWith("/habdatamainteservice.svc", StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>A SOAP post whose SOAPAction names Signin (its body is checked again in StandInSoap).</summary>
+        private static bool IsSignin(HttpListenerRequest request) =>
+            IsSoap(request) && (request.Headers["SOAPAction"] ?? "").Trim('"').EndsWith("/Signin", StringComparison.Ordinal);
+
+        /// <summary>401 with the Basic challenge; nothing is read or changed.</summary>
+        internal static void Unauthorized(HttpListenerContext context, TextWriter log)
+        {
+            log?.WriteLine("  refused: not signed in");
+            context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"HABStandIn\"");
+            Reply(context, 401, "text/plain", "Not signed in.");
         }
 
         /// <summary>Writes a UTF-8 reply and closes the response.</summary>

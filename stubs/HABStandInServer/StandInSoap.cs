@@ -25,6 +25,8 @@ namespace HABStandIn
     {
         private const string DataContractNs = "http://schemas.datacontract.org/2004/07/HABOnline";
         private readonly StandInData data;
+        /// <summary>The cookie values handed out by Signin, kept until the server stops.</summary>
+        private readonly HashSet<string> sessions = new HashSet<string>();
 
         public StandInSoap(StandInData data)
         {
@@ -77,12 +79,18 @@ namespace HABStandIn
             }
         }
 
-        public void Handle(HttpListenerContext context, TextWriter log)
+        /// <summary>Runs one call; a call other than Signin only when signedIn, else 401.</summary>
+        public void Handle(HttpListenerContext context, TextWriter log, bool signedIn)
         {
             XElement envelope = XElement.Load(context.Request.InputStream);
             XElement call = envelope.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
             string op = call.Name.LocalName;
             log?.WriteLine("POST " + context.Request.Url.AbsolutePath + " " + op);
+            if (op != "Signin" && !signedIn)
+            {
+                StandInServer.Unauthorized(context, log);
+                return;
+            }
             var args = new Args(call);
             string result = op == "Signin" ? Signin(args, context) : Call(op, args);
             if (result == null)
@@ -107,17 +115,38 @@ namespace HABStandIn
         private string Signin(Args args, HttpListenerContext context)
         {
             Users user = data.User(args.S("username"));
-            string password = args.S("password") ?? "";
-            bool match = user != null && user.Enabled
-                && ((!string.IsNullOrEmpty(user.PasswordSha2) && user.PasswordSha2 == Hash(SHA256.Create(), password))
-                    || (!string.IsNullOrEmpty(user.Password) && user.Password == Hash(SHA1.Create(), password)));
-            if (!match)
+            if (!Matches(user, args.S("password") ?? ""))
             {
                 return "0";
             }
-            context.Response.Headers.Add("Set-Cookie", ".HABAUTH=" + Guid.NewGuid().ToString("N") + "; path=/; HttpOnly");
+            string session = Guid.NewGuid().ToString("N");
+            lock (sessions)
+            {
+                sessions.Add(session);
+            }
+            context.Response.Headers.Add("Set-Cookie", ".HABAUTH=" + session + "; path=/; HttpOnly");
             return user.ExpirationDate < DateTime.Now || string.IsNullOrEmpty(user.PasswordSha2) ? "2" : "1";
         }
+
+        /// <summary>An enabled user whose password is this one (as SHA-256, or the older SHA-1 form).</summary>
+        private static bool Matches(Users user, string password) =>
+            user != null && user.Enabled
+                && ((!string.IsNullOrEmpty(user.PasswordSha2) && user.PasswordSha2 == Hash(SHA256.Create(), password))
+                    || (!string.IsNullOrEmpty(user.Password) && user.Password == Hash(SHA1.Create(), password)));
+
+        /// <summary>The request carries the .HABAUTH cookie of a successful Signin.</summary>
+        public bool HasSession(HttpListenerRequest request)
+        {
+            Match cookie = Regex.Match(request.Headers["Cookie"] ?? "", @"\.HABAUTH=([0-9a-f]+)");
+            lock (sessions)
+            {
+                return cookie.Success && sessions.Contains(cookie.Groups[1].Value);
+            }
+        }
+
+        /// <summary>Windows authentication: the Basic answer names an enabled user (a domain\ before the name is ignored) and its password.</summary>
+        public bool Authenticates(HttpListenerBasicIdentity identity) =>
+            identity != null && Matches(data.User(identity.Name.Substring(identity.Name.LastIndexOf('\\') + 1)), identity.Password);
 
         /// <summary>Base64 of the hash of the UTF-8 bytes, as the client stores passwords.</summary>
         private static string Hash(HashAlgorithm algorithm, string text)
