@@ -80,7 +80,8 @@ namespace HAB.Tests
                 "update,address,佐藤 花子,,5,本社\\総務部,hanako.sato@example.com,,,,,,主任,,,,,,0,,,hanako.sato@example.com,本社\\営業部,BOOK01",
                 "remove,address,,,,大阪支社\\技術課,jiro.suzuki@example.com,,,,,,,,,,,,,,,,,BOOK02",
                 "add,address,誰か,,1,本社\\企画部,nobody@example.com,,,,,,,,,,,,0,,,,,BOOK01",
-                "add,hierarchy,名古屋,,1,,,,,,,,,,,,,,,,,,,BOOK99");
+                "add,hierarchy,名古屋,,1,,,,,,,,,,,,,,,,,,,BOOK99",
+                "updte,address,佐藤 花子,,5,本社\\営業部,hanako.sato@example.com,,,,,,係長,,,,,,0,,,,,BOOK01");
             Expect(1, "/I", "/F", byCode, "/U", "admin", "/P", "admin123");
             Addresses sato = server.Data.Addresses.Single(a => a.Address == "hanako.sato@example.com");
             Assert.Equal("主任", sato.Title);
@@ -89,15 +90,19 @@ namespace HAB.Tests
             string log = Log();
             Assert.Contains("4行目 指定されたパスに該当する部署が存在しません。(ParentHierarchyPath)", log);
             Assert.Contains("5行目 AddressBookCodeに該当するアドレス帳が存在しません。", log);
-            Assert.Contains("(成功：2件、失敗：2件)", log);
+            Assert.Contains("6行目 Operatorが正しく設定されていません。", log);
+            Assert.Contains("(成功：2件、失敗：3件)", log);
         }
 
         [Fact]
-        public void ExportWritesTheTreeAndAddressesOfAllBooksOrOfOneBook()
+        public void ExportWritesTheTreeAndAddressesOfAllBooksOrOfOneBookAndRefusesAnUnknownCode()
         {
             string all = Path.Combine(dir, "out", "all.csv"), one = Path.Combine(dir, "out", "book01.csv");
             Expect(0, "/E", "/F", all, "/U", "admin", "/P", "admin123");
             Expect(0, "/E", "/F", one, "/U", "admin", "/P", "admin123", "/ADDRESSBOOKCODE", "BOOK01");
+            Expect(1, "/E", "/F", Path.Combine(dir, "out", "none.csv"), "/U", "admin", "/P", "admin123", "/ADDRESSBOOKCODE", "NOBOOK");
+            Assert.Contains("AddressBookCodeに該当するアドレス帳が存在しません。", Log());
+            Assert.False(File.Exists(Path.Combine(dir, "out", "none.csv")));
 
             string[] allLines = File.ReadAllLines(all, Encoding.Unicode);
             Assert.Equal(AddressHeader + ",AddressBookCode" + UserItems, allLines[0]);

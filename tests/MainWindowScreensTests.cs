@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -52,19 +54,30 @@ namespace HAB.Tests
 
         private static string[] Rows(ListView list) => list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray();
 
-        /// <summary>Runs a handler that shows a modal T; drive is called on each tick while T is shown, until it returns true.</summary>
+        /// <summary>
+        /// Runs a handler that shows a modal T; drive is called on each tick while T is shown, until it returns true.
+        /// A message box (none is expected) is closed and fails the test with its text.
+        /// </summary>
         private void WithDialog<T>(string handler, Func<T, bool> drive) where T : Form
         {
+            var messages = new List<string>();
+            bool driven = false;
             using (var timer = new Timer { Interval = 200 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Close();
+                    }
                     T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (dialog != null && drive(dialog)) timer.Stop();
+                    if (!driven && dialog != null) driven = drive(dialog);
                 };
                 timer.Start();
                 Call(window, handler, window, EventArgs.Empty);
             }
+            Assert.Empty(messages);
         }
 
         /// <summary>HABMSelect as the user picks: the target node by its path, then OK.</summary>
@@ -186,6 +199,13 @@ namespace HAB.Tests
             });
             Assert.Empty(list.Items);
             Assert.Equal("検索条件に該当するアドレスがありません", status.Text);
+
+            // A department selected afterwards shows its addresses, without the search's message.
+            TreeView tree = Find<TreeView>(window, "treeHierarchies");
+            Assert.NotEqual(IntPtr.Zero, tree.Handle);
+            tree.SelectedNode = Node(tree, "本社\\営業部");
+            Assert.Equal(new[] { "山田 太郎" }, Rows(list));
+            Assert.Equal("", status.Text);
         }
 
         [Fact]
@@ -207,6 +227,18 @@ namespace HAB.Tests
             Assert.Equal(new[] { "10000000-0000-0000-0000-000000000002", "10000000-0000-0000-0000-000000000003" },
                 server.Data.Addresses.Where(a => a.Address == "taro.yamada@example.com").Select(a => a.ParentHierarchyId.ToString()).OrderBy(p => p));
             Assert.Equal(new[] { "佐藤 花子", "山田 太郎" }, Rows(list));
+
+            // a right click on a department that is not selected (営業部 is): the menu acts on it
+            tree.SelectedNode = Node(tree, "本社\\営業部");
+            Rectangle bounds = Node(tree, "本社\\営業部\\総務部").Bounds;
+            foreach (int message in new[] { 0x0204, 0x0205 }) // WM_RBUTTONDOWN, WM_RBUTTONUP as the mouse sends them
+            {
+                object[] args = { Message.Create(tree.Handle, message, (IntPtr)(message == 0x0204 ? 2 : 0), (IntPtr)(((bounds.Y + 2) << 16) | (bounds.X + 2))) };
+                Call(tree, "WndProc", args);
+            }
+            tree.ContextMenuStrip.Close();
+            MoveOrCopy("menuCopyHierarchy_Click", "本社");
+            Assert.Equal(new[] { "営業部", "総務部" }, Node(tree, "本社").Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
         }
     }
 }

@@ -181,6 +181,7 @@ namespace DrameVia
             this.treeHierarchies.Name = "treeHierarchies";
             this.treeHierarchies.TabIndex = 0;
             this.treeHierarchies.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeHierarchies_AfterSelect);
+            this.treeHierarchies.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeHierarchies_NodeMouseClick);
             // 
             // listAddresses
             // 

@@ -397,6 +397,20 @@ namespace DrameVia
         {
             string hierarchyId = ((HAB_Data)e.Node.Tag).Hab_HierarchyId;
             this.ShowAddresses(this.addressList.FindAll(a => a.ParentHierarchyId.ToString() == hierarchyId));
+            this.statusLabel.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// 部署の右クリック（メニューはクリックした部署に対して動作する）
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void treeHierarchies_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                this.treeHierarchies.SelectedNode = e.Node;
+            }
         }
 
         /// <summary>
@@ -442,7 +456,6 @@ namespace DrameVia
             if (!this.searchCondition.IsEnableCondition)
             {
                 this.treeHierarchies_AfterSelect(this.treeHierarchies, new TreeViewEventArgs(this.treeHierarchies.SelectedNode));
-                this.statusLabel.Text = string.Empty;
                 return;
             }
 

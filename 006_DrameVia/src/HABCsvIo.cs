@@ -913,8 +913,6 @@ namespace DrameVia
                 // セル値向けのトリムは行わない(セル値の前後に付いているスペースは原則削除しない)
                 tfp.TrimWhiteSpace = false;
 
-                // header情報
-                string[] headerInfo = new string[] { OPERATE_HEAD__, OPERATE_INSERT, OPERATE_UPDATE, OPERATE_DELETE };
                 // The built-in header is chosen up front, so headerList is never null and an
                 // "operator" header row in the file is effectively ignored; the column order is
                 // always the fixed default order for the current mode.
@@ -926,10 +924,9 @@ namespace DrameVia
                     // The counter is incremented before the filter check so skipped and header
                     // rows still advance the line number.
                     RowCount++;
-                    // The first cell is compared after lower-casing, so "ADD" or "Update" are
-                    // accepted; a row starting with anything else, including a blank line, is
-                    // silently dropped.
-                    if (fields.Length == 0 || headerInfo.Contains(fields[0].ToLower()) == false)
+                    // A blank line is skipped; a row with any other Operator is kept, so that it is
+                    // reported as a rejected row.
+                    if (fields.Length == 0)
                     {
                         continue;
                     }
@@ -1481,9 +1478,11 @@ namespace DrameVia
                 }
                 else
                 {
-                    // The return value is ignored, so an unknown code leaves mainte_addressbookid
-                    // at its previous value, which is 0 for a new console instance.
-                    this.GetAddressBookId(this.mainte_addressbookcode, ref this.mainte_addressbookid);
+                    // An unknown code is refused, as Drop refuses it.
+                    if (!this.GetAddressBookId(this.mainte_addressbookcode, ref this.mainte_addressbookid))
+                    {
+                        throw new Exception(ANALYZE_ERR22);
+                    }
                     query = DbGetApi.CreateQuery<Hierarchies>("/GetHABTreeExSV").AddQueryOption("serviceType", "'0'").AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("AddressBookID", this.mainte_addressbookid);
                 }

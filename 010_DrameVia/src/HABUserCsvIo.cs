@@ -233,7 +233,7 @@ namespace DrameVia
             DbSetApi = new HabOnlineMainteApp(url + @"/HABDataMainteService.svc", authtype,
                 proxyuse, proxymanual, proxyaddress, proxyport, proxyuid, proxypwd, proxyatuthtype, uid, pass, "");
             AppServiceURL = url + @"/HABDataMainteService.svc";
-            AuthenticationType = proxyatuthtype;
+            AuthenticationType = authtype;
             AppUserName = uid;
             AppPassword = pass;
             AppDomainName = string.Empty;
