@@ -397,10 +397,8 @@ namespace DrameVia
                             {
                                 auth = string.Empty;
                             }
-                            // When /A does not parse, TryParse sets apmodel to 0 rather than
-                            // keeping the configured value or 1. That means /U is no longer
-                            // required.
-                            int.TryParse(auth, out apmodel);
+                            // When /A does not parse, the default 1 is used.
+                            if (!int.TryParse(auth, out apmodel)) { apmodel = 1; }
                             break;
                         case "-g":
                         case "/g":
@@ -464,12 +462,12 @@ namespace DrameVia
                         HABCSV.GetImportCountGroup();
                         HABCSV.ImportStart();
                         // Import progress comes from the service object's own SuccessCount and
-                        // ErrorCount rather than per-item results. A false from the enumerator
-                        // stops the loop at once, and the counts from the last completed step are
-                        // the ones used for the exit code.
+                        // ErrorCount rather than per-item results. A false from the enumerator (a
+                        // request that failed after its retries) stops the loop at once and adds
+                        // one failure to the counts from the last completed step.
                         foreach (bool connect in HABCSV.CSVImportGroup())
                         {
-                            if (!connect) { break; }
+                            if (!connect) { ErrorCount++; break; }
                             // Cancellation only asks the service object to stop. The loop keeps
                             // running until the enumerator finishes, so counts still update after
                             // Ctrl+C.
@@ -519,7 +517,7 @@ namespace DrameVia
                         HABCSV.ImportStart();
                         foreach (bool connect in HABCSV.CSVImportGroupUser())
                         {
-                            if (!connect) { break; }
+                            if (!connect) { ErrorCount++; break; }
                             if (Cancelflg)
                             {
                                 HABCSV.ImportCancel();

@@ -162,7 +162,8 @@ namespace DrameVia
             // set VisibleCheckBox after construction.
             this.Chek_AddressBook.Visible = this.VisibleCheckBox;
 
-            if (!this._IsImport)
+            // HABCSV is null when the constructor refused the retry settings: there is nothing to count.
+            if (!this._IsImport && this.HABCSV != null)
             {
                 GetCountData();
             }

@@ -169,7 +169,7 @@ namespace DrameVia
         {
             if (_selectedNode == null)
             {
-                MessageBox.Show(sNotSelectMove, DrameVia.Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(_iMode == iMove ? sNotSelectMove : sNotSelectCopy, DrameVia.Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 

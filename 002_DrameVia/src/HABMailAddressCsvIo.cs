@@ -13,7 +13,7 @@ namespace DrameVia
     public class HABMailAddressCsvIo : HABCsvIo
     {
         /// <summary>メールアドレスの正規表現</summary>
-        private const string MailAddressMatchExpression = @"[\w\W]+@[a-zA-z0-9\.\-_]+";
+        private const string MailAddressMatchExpression = @"[^\s,;:""<>()\[\]@]+@[a-zA-z0-9\.\-_]+";
         /// <summary>処理の間隔のミリ秒</summary>
         private const int ThreadSleepTime = 10;
         /// <summary>ログクラス</summary>
@@ -92,9 +92,9 @@ namespace DrameVia
                     foreach (var item in mc)
                     {
                         address = item.ToString();
-                        // Each quoted "..." span is removed from the match and the rest is
-                        // trimmed. This drops a quoted display name but keeps any unquoted text in
-                        // front of the address.
+                        // A match stops at a separator (blank, comma, semicolon, quote, bracket),
+                        // so other columns and a quoted display name stay out of the address; a
+                        // quoted "..." span left in a match is removed and the rest trimmed.
                         string mail = regex.Replace(address, "");
                         this.ListPreparedAddresses.Add(mail.Trim());
                     }

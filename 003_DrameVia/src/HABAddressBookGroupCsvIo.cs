@@ -318,6 +318,10 @@ namespace DrameVia
                     {
                         strUserName = uid.Split('@')[0];
                     }
+                    else
+                    {
+                        strUserName = uid;
+                    }
                     strWinUser = uid;
                     strWinPass = pass;
                 }

@@ -13,8 +13,7 @@ namespace DrameVia
 
         public HABCSVLog(string logpath)
         {
-            // For a bare file name this is empty, and Directory.Exists then returns false, so
-            // CreateDirectory throws before anything is written.
+            // For a bare file name this is empty: the log is then written in the current directory.
             this.LogFilePath = Path.GetDirectoryName(logpath);
             this.LogFile = logpath;
         }
@@ -27,7 +26,7 @@ namespace DrameVia
         }
         public void LogOutput(string LogMessage)
         {
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }
@@ -35,7 +34,7 @@ namespace DrameVia
         }
         public void LogOutput(string LogMessage, Exception ex)
         {
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }

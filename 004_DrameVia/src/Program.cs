@@ -52,8 +52,8 @@ namespace DrameVia
         /// </summary>
         private HABAddressBookGroupImportTool()
         {
-            // The handler does not set e.Cancel, so Ctrl+C still ends the process by default after
-            // the flag is set and the message is printed.
+            // The handler sets e.Cancel, so Ctrl+C does not end the process: the loops see the
+            // flag and cancel the run.
             Console.CancelKeyPress += new ConsoleCancelEventHandler(Ctrl_C_Pressed);
         }
         /// <summary>
@@ -63,6 +63,7 @@ namespace DrameVia
         /// <param name="e"></param>
         private void Ctrl_C_Pressed(object sender, ConsoleCancelEventArgs e)
         {
+            e.Cancel = true;
             Cancelflg = true;
             Console.WriteLine(" ");
             Console.WriteLine("キャンセルが実行されました。");
@@ -161,7 +162,7 @@ namespace DrameVia
         private string argcheck(string arg)
         {
             string res = string.Empty;
-            switch (arg)
+            switch (arg.ToLower())
             {
                 case @"-i":
                     break;
@@ -457,10 +458,11 @@ namespace DrameVia
                             {
                                 authmode = string.Empty;
                             }
-                            // TryParse leaves authType at 0 when the value is not a number, so an
-                            // unparseable /A overrides the configured or default value of 1 and
-                            // the /U check below no longer applies.
-                            int.TryParse(authmode, out authType);
+                            // Defaults to 1, as for the setting, when the value is not a number.
+                            if (!int.TryParse(authmode, out authType))
+                            {
+                                authType = 1;
+                            }
                             break;
                         case @"-g":
                         case @"/g":
@@ -541,9 +543,10 @@ namespace DrameVia
                         Console.Write(total.ToString() + "/" + totalCount.ToString() + "（成功：{0}件、失敗：{1}件）", 0, 0);
                         foreach (bool isSuccess in HABCSV.CSVImportGroup())
                         {
-                            // On import the loop stops at the first false value. The counts come
-                            // from HABCSV, not from counting the yielded values.
-                            if (!isSuccess) break;
+                            // On import the loop stops at the first false value, a request that
+                            // failed after its retries, which counts as one failure. The other
+                            // counts come from HABCSV, not from counting the yielded values.
+                            if (!isSuccess) { fail++; break; }
                             // Cancelling only signals HABCSV; the loop keeps going until the
                             // enumeration itself ends.
                             if (Cancelflg)
@@ -609,7 +612,7 @@ namespace DrameVia
                         Console.Write(total.ToString() + "/" + totalCount.ToString() + "（成功：{0}件、失敗：{1}件）", 0, 0);
                         foreach (bool isSuccess in HABCSV.CSVImportGroupUser())
                         {
-                            if (!isSuccess) break;
+                            if (!isSuccess) { fail++; break; }
                             if (Cancelflg)
                             {
                                 //Ctrl+cキャンセル

@@ -415,6 +415,10 @@ namespace DrameVia
                         uname = uid.Split('@')[0];
 
                     }
+                    else
+                    {
+                        uname = uid;
+                    }
                     this.uid = uid;
                     cadUID = uid;
                     cadPWD = pwd;
@@ -533,9 +537,9 @@ namespace DrameVia
                 Console.WriteLine(HABAddressBookOnOffChgTool.ANALYZE_ERR);
                 Console.WriteLine(e.Message);
 
-                // An empty logpath means no LogPath setting and no /L, so the fixed default log
-                // location is used.
-                if (logpath == "")
+                // An empty or missing logpath means no LogPath setting and no /L, so the fixed
+                // default log location is used.
+                if (string.IsNullOrEmpty(logpath))
                 {
                     // Before CheckFile has passed, logpath can be invalid, and writing here can
                     // itself throw, which the catch does not guard.

@@ -36,8 +36,8 @@ namespace DrameVia
         public HABCSVLog(string logpath)
         {
             
-            // Path.GetDirectoryName returns an empty string for a bare file name; Run calls
-            // CheckFile first, so a directory part is present here.
+            // Path.GetDirectoryName returns an empty string for a bare file name (a LogPath
+            // setting without a folder); the log is then written in the current directory.
             LogFilePath = Path.GetDirectoryName(logpath);
             LogFile = logpath;
         }
@@ -63,7 +63,7 @@ namespace DrameVia
         {
             // The directory is checked on every write, so a log folder removed while the tool runs
             // is created again.
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }
@@ -82,7 +82,7 @@ namespace DrameVia
         public void LogOutput(string LogMessage, Exception ex)
         {
 
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }

@@ -24,8 +24,8 @@ namespace DrameVia
     /// </summary>
     public HABCSVLog(string logpath)
     {
-      // GetDirectoryName returns null for a root path or a bare file name, and
-      // Directory.Exists(null) is false, so LogOutput would then fail creating the folder.
+      // GetDirectoryName returns null for a root path and an empty string for a bare file name;
+      // LogOutput then creates no folder and writes in the current directory.
       this.LogFilePath = Path.GetDirectoryName(logpath);
       this.LogFile = logpath;
     }
@@ -48,7 +48,7 @@ namespace DrameVia
     public void LogOutput(string LogMessage)
     {
       //フォルダが存在しない場合は作る
-      if (!Directory.Exists(LogFilePath))
+      if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
       {
         Directory.CreateDirectory(LogFilePath);
       }
@@ -63,7 +63,7 @@ namespace DrameVia
     public void LogOutput(string LogMessage, System.Exception ex)
     {
       //フォルダが存在しない場合は作る
-      if (!Directory.Exists(LogFilePath))
+      if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
       {
         Directory.CreateDirectory(LogFilePath);
       }

@@ -898,6 +898,8 @@ namespace DrameVia
 
             //ListImportCSVのインスタンス生成
             ListImportCSV = new List<CSVRecord>();
+            // Each file says again whether it has an AddressBookCode column.
+            addressbookcoulmn = false;
 
             //行数をカウントしている
             int RowCount = 0;
@@ -1067,7 +1069,7 @@ namespace DrameVia
                                         Csv_record.AddressBookCode = v_csv;
                                     }
 
-                                    // This instance-wide flag is never reset, so once any row has
+                                    // This flag is reset for each file, so once any row of it has
                                     // an AddressBookCode column every later row and later
                                     // validation treats the code as supplied by the CSV.
                                     addressbookcoulmn = true;

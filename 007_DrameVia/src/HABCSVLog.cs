@@ -19,8 +19,7 @@ namespace DrameVia
         public HABCSVLog(string logpath)
         {
             // The directory is taken from the given path so LogOutput can create it; a bare file
-            // name yields an empty directory, which Directory.Exists reports as missing and
-            // CreateDirectory rejects.
+            // name yields an empty directory, and the log is written in the current directory.
             LogFilePath = Path.GetDirectoryName(logpath);
             LogFile = logpath;
         }
@@ -39,7 +38,7 @@ namespace DrameVia
         /// <param name="LogMessage"></param>
         public void LogOutput(string LogMessage)
         {
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }
@@ -57,7 +56,7 @@ namespace DrameVia
         /// <param name="ex"></param>
         public void LogOutput(string LogMessage, Exception ex)
         {
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }

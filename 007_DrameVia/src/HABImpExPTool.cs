@@ -52,7 +52,8 @@ namespace DrameVia
         private void Ctrl_C_Pressed(object sender, ConsoleCancelEventArgs e)
         {
             // Read by the progress loops after each item, so a cancel takes effect only at the
-            // next yielded result.
+            // next yielded result; e.Cancel keeps the process running until then.
+            e.Cancel = true;
             Cancelflg = true;
             Console.WriteLine(" ");
             Console.WriteLine("キャンセルが実行されました。");

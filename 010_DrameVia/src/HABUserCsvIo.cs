@@ -85,7 +85,7 @@ namespace DrameVia
         public void LogOutput(string LogMessage)
         {
             // フォルダの確認
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }
@@ -100,7 +100,7 @@ namespace DrameVia
         public void LogOutput(string LogMessage, Exception ex)
         {
             // フォルダの確認
-            if (!Directory.Exists(LogFilePath))
+            if (!string.IsNullOrEmpty(LogFilePath) && !Directory.Exists(LogFilePath))
             {
                 Directory.CreateDirectory(LogFilePath);
             }
