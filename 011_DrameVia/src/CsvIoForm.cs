@@ -240,8 +240,8 @@ namespace DrameVia
             SuccessCount = 0;
             FailedCount = 0;
             // The path is read once at the start, before the loop, so the file used does not
-            // follow later edits to the text box.
-            string file = Txt_File.Text;
+            // follow later edits to the text box; the text box is read on the UI thread.
+            string file = (string)Invoke(new Func<string>(() => Txt_File.Text));
 
             try
             {
@@ -257,8 +257,7 @@ namespace DrameVia
             catch (Exception ex)
             {
                 FailedCount = FailedCount + 1;
-                // The export path also calls ImportCancel here.
-                HABCSV.ImportCancel();
+                HABCSV.ExportCancel();
                 _LogIO.LogOutput(LogMsg002, ex);
                 MessageBox.Show(LogMsg002, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 

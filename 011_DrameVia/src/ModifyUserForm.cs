@@ -100,7 +100,7 @@ namespace DrameVia
                         return;
                     }
 
-                    if(DtpExpDate.Value.ToUniversalTime() <= DateTime.Now.Date)
+                    if(DtpExpDate.Value <= DateTime.Now.Date)
                     {
                         MessageBox.Show(ErrMsg003, "ユーザーメンテナンス", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         e.Cancel = true;

@@ -678,11 +678,13 @@ namespace DrameVia
             // The argument true opens the dialog in import mode. After an OK result the list is
             // reloaded with refresh true, so the newly imported accounts are fetched rather than
             // any data already held.
-            CsvIoForm csvIo = new CsvIoForm(true);
-            csvIo.ShowDialog();
-            if (csvIo.DialogResult == DialogResult.OK)
+            using (CsvIoForm csvIo = new CsvIoForm(true))
             {
-                this.RefleshListUsers(true);
+                csvIo.ShowDialog();
+                if (csvIo.DialogResult == DialogResult.OK)
+                {
+                    this.RefleshListUsers(true);
+                }
             }
         }
 
@@ -690,8 +692,10 @@ namespace DrameVia
         {
             // The argument false opens the dialog in export mode. Nothing on this screen changes,
             // so the list is not reloaded.
-            CsvIoForm csvIo = new CsvIoForm(false);
-            csvIo.ShowDialog();
+            using (CsvIoForm csvIo = new CsvIoForm(false))
+            {
+                csvIo.ShowDialog();
+            }
         }
 
         private void TxtFindUserId_TextChanged(object sender, EventArgs e)

@@ -266,7 +266,8 @@ namespace DrameVia
 
             Prg_Status.Minimum = 1;
             Prg_Status.Maximum = ExportDataCount;
-            Prg_Status.Value = 1;
+            // With no users, Maximum 0 lowers Minimum to 0 as well.
+            Prg_Status.Value = Prg_Status.Minimum;
             StatusLabel.Text = InfoMsg008;
             Txt_Report.Text = "";
 
@@ -284,7 +285,7 @@ namespace DrameVia
             SuccessCount = 0;
             FailedCount = 0;
 
-            string ExportFile = Txt_File.Text;
+            string ExportFile = (string)this.Invoke(new Func<string>(() => Txt_File.Text));
 
             try
             {
@@ -298,7 +299,7 @@ namespace DrameVia
             catch (Exception ex)
             {
                 FailedCount++;
-                HABCSV.ImportCancel();	// キャンセル
+                HABCSV.ExportCancel();	// キャンセル
                 _LogIO.LogOutput(LogMsg002, ex);
                 MessageBox.Show(LogMsg002, DrameVia.Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

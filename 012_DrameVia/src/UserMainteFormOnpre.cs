@@ -709,13 +709,15 @@ namespace DrameVia
         /// </summary>
         private void CSVImportForm()
         {
-            CsvIoForm frm = new CsvIoForm(true);
-            frm.ShowDialog();
-            // ShowDialog returns the same value as frm.DialogResult, so this checks how the dialog
-            // was closed.
-            if (frm.DialogResult == DialogResult.OK)
+            using (CsvIoForm frm = new CsvIoForm(true))
             {
-                RefleshListUsers(true);
+                frm.ShowDialog();
+                // ShowDialog returns the same value as frm.DialogResult, so this checks how the dialog
+                // was closed.
+                if (frm.DialogResult == DialogResult.OK)
+                {
+                    RefleshListUsers(true);
+                }
             }
         }
 
@@ -725,8 +727,10 @@ namespace DrameVia
         private void CSVExportForm()
         {
             // Export never triggers a reload, since it does not change the users.
-            CsvIoForm frm = new CsvIoForm(false);
-            frm.ShowDialog();
+            using (CsvIoForm frm = new CsvIoForm(false))
+            {
+                frm.ShowDialog();
+            }
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace DrameVia
 			}
 
 			this.habusers = this.GetUsers();
-			this.BELLERELApp = new HabOnlineMainteApp(serviceUrl + "/habdatamainteservice.svc", this.AuthenticationType, config.ProxyUse, config.ProxyManual,
+			this.BELLERELApp = new HabOnlineMainteApp(serviceUrl + "/habdatamainteservice.svc", config.AuthenticationType, config.ProxyUse, config.ProxyManual,
                 config.ProxyAddress, config.ProxyPort, config.ProxyUID, config.ProxyPWD, config.ProxyCredentialType, username, password,domain);
 			
 			this.ServiceURL = serviceUrl + "/habdatamainteservice.svc";

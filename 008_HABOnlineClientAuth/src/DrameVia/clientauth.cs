@@ -199,9 +199,9 @@ namespace DrameVia
                 // attribute, Item(0) returns null and this line throws NullReferenceException.
                 token += "upn=" + nodelistUpn.Item(0).InnerText;
                 token += "&" + "Audience=" + HttpUtility.UrlEncode(this.AcsScopeAudienceUrl);
-                // ExpiresOn holds the tick count of 2 minutes 30 seconds: 150 s × 10,000,000
-                // ticks/s = 1,500,000,000.
-                token += "&" + "ExpiresOn=" + new TimeSpan(0, 2, 30).Ticks.ToString();
+                // ExpiresOn is the expiry time in seconds since 1970-01-01 UTC: 2 minutes 30
+                // seconds from now.
+                token += "&" + "ExpiresOn=" + ((long)(DateTime.UtcNow.Add(new TimeSpan(0, 2, 30)) - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).ToString();
                 token += "&" + "Issuer=" + HttpUtility.UrlEncode(this.AcsServiceHost);
                 // The signature covers everything built so far (upn through Issuer).
                 // TokenPolicyKey must be valid Base64, otherwise Convert.FromBase64String throws
