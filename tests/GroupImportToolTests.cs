@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using DrameVia.HABDataServiceReference;
 using HABStandIn;
 using Xunit;
@@ -31,10 +32,11 @@ namespace HAB.Tests
 
         private string Log => Path.Combine(dir, "tool.log");
 
+        private static string Built(string file) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+
         /// <summary>mono &lt;tool&gt; args /L log /U admin /P admin123 /S stand-in: exit code and console output.</summary>
         private (int Code, string Output) Run(string tool, params string[] args) =>
-            ToolProcess.Run(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, tool),
-                args.Concat(new[] { "/L", Log, "/U", "admin", "/P", "admin123", "/S", server.BaseAddress }), dir, "LC_ALL=C.UTF-8");
+            ToolProcess.Run(Built(tool), args.Concat(new[] { "/L", Log, "/U", "admin", "/P", "admin123", "/S", server.BaseAddress }), dir, "LC_ALL=C.UTF-8");
 
         /// <summary>A CSV as users write it (Shift_JIS).</summary>
         private string Csv(string name, params string[] lines)
@@ -157,6 +159,11 @@ namespace HAB.Tests
             Assert.Equal(new[] { "Operator,GroupName,UserId",
                 "\"add\",\"営業グループ\",\"taro.yamada@example.com\"",
                 "\"add\",\"営業グループ\",\"hanako.sato@example.com\"" }, File.ReadAllLines(path));
+
+            // Windows sign-in with a user ID that has no domain part
+            File.Delete(path);
+            Assert.Equal(0, Run(Tool, "/UE", "/F", path, "/G", "営業グループ", "/A", "2").Code);
+            Assert.Equal(3, File.ReadAllLines(path).Length);
         }
 
         [Fact]
@@ -174,6 +181,66 @@ namespace HAB.Tests
                 Assert.Equal(1, code);
                 Assert.Contains(message, output);
                 Assert.Contains(message, LogText());
+            }
+        }
+
+        [Fact]
+        public void ImportWhoseRequestsTheServiceFailsExitsOne()
+        {
+            // the stand-in then answers every group import request with an error (HTTP 500)
+            server.Data.AddressBookGroups.Add(null);
+            string csv = Csv("groups.csv", GroupHeader, "add,group,新グループ,0,,,");
+            Assert.Equal(1, Run(Tool, "/I", "/F", csv).Code);
+            Assert.Equal(1, Run(NoConsoleTool, "/I", "/F", csv).Code);
+            Assert.Contains("処理を中断します。", LogText());
+        }
+
+        [Fact]
+        public void ErrorGoesToTheLogPathSettingWhenItIsAFileNameAlone()
+        {
+            var (code, output) = ToolProcess.RunWithSetting(Built(Tool), "LogPath", "grouptool.log", new[] { "/I", "/F", Csv("groups.csv", GroupHeader), "/U", "admin", "/P", "admin123" }, dir);
+            Assert.Equal(1, code);
+            Assert.Contains("ログファイルのパスが正しく指定されていません。", output);
+            Assert.Contains("ログファイルのパスが正しく指定されていません。", File.ReadAllText(Path.Combine(dir, "grouptool.log"), Encoding.GetEncoding("shift_jis")));
+        }
+
+        [Fact]
+        public void CtrlCDuringAnImportCancelsTheRestAndTheToolEndsByItself()
+        {
+            string csv = Csv("many.csv", new[] { GroupHeader }.Concat(Enumerable.Range(1, 2000).Select(i => "add,group,G" + i + ",0,,,")).ToArray());
+            // in a terminal (tmux), where Ctrl+C reaches the tool as it reaches a user's
+            string socket = "hab" + Guid.NewGuid().ToString("N");
+            Func<int> groups = () => { lock (server.Data) return server.Data.AddressBookGroups.Count; };
+            try
+            {
+                Tmux(socket, new[] { "new-session", "-d", "-x", "200", "-y", "30", "mono", Built(Tool), "/I", "/F", csv, "/L", Log,
+                    "/U", "admin", "/P", "admin123", "/S", server.BaseAddress });
+                for (int i = 0; i < 600 && groups() < 20; i++) Thread.Sleep(100);
+                Tmux(socket, "send-keys", "C-c");
+                for (int i = 0; i < 600 && Tmux(socket, "has-session") == 0; i++) Thread.Sleep(100);
+                Assert.Contains("処理が中断されました。", LogText());
+                Assert.InRange(groups(), 20, 1000);
+            }
+            finally
+            {
+                Tmux(socket, "kill-server");
+            }
+        }
+
+        /// <summary>tmux on its own server (socket name); the tool's session gets MONO_IOMAP=all.</summary>
+        private static int Tmux(string socket, params string[] args)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("tmux", "-L " + socket + " " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true,
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var tmux = System.Diagnostics.Process.Start(start))
+            {
+                tmux.StandardError.ReadToEnd();
+                tmux.WaitForExit();
+                return tmux.ExitCode;
             }
         }
 

@@ -35,15 +35,20 @@ namespace HAB.Tests
             Directory.Delete(dir, true);
         }
 
-        /// <summary>Runs the tool with /L dir/tool.log and /S the stand-in; returns its exit code.</summary>
-        private int Run(params string[] args)
+        private static string Exe
         {
-            string testDir = Path.GetDirectoryName(new Uri(typeof(ImpExPToolTests).Assembly.CodeBase).LocalPath);
-            string exe = Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "007_DrameVia", "bin",
-                new DirectoryInfo(testDir).Parent.Name, "net48", "HABImpExPTool.exe"));
-            return ToolProcess.Run(exe, args.Concat(new[] { "/L", Path.Combine(dir, "tool.log"), "/S", server.BaseAddress }),
-                null, "XDG_CONFIG_HOME=" + Path.Combine(dir, "config")).Code;
+            get
+            {
+                string testDir = Path.GetDirectoryName(new Uri(typeof(ImpExPToolTests).Assembly.CodeBase).LocalPath);
+                return Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "007_DrameVia", "bin",
+                    new DirectoryInfo(testDir).Parent.Name, "net48", "HABImpExPTool.exe"));
+            }
         }
+
+        /// <summary>Runs the tool with /L dir/tool.log and /S the stand-in; returns its exit code.</summary>
+        private int Run(params string[] args) =>
+            ToolProcess.Run(Exe, args.Concat(new[] { "/L", Path.Combine(dir, "tool.log"), "/S", server.BaseAddress }),
+                null, "XDG_CONFIG_HOME=" + Path.Combine(dir, "config")).Code;
 
         /// <summary>Writes a Shift-JIS CSV; rows are padded with empty cells to the header's width.</summary>
         private string Csv(string name, string header, params string[] rows)
@@ -125,6 +130,12 @@ namespace HAB.Tests
             Assert.DoesNotContain(server.Data.Addresses, a => a.AddressBookID == 2);
             Assert.Equal(3, server.Data.Hierarchies.Count(h => h.AddressBookID == 1));
             Assert.Contains("アドレス帳に紐づくアドレス・階層データの削除が完了しました。(ADDRESSBOOKCODE：BOOK02)", Log());
+
+            // a refused /L: the error goes to the LogPath setting, here a file name alone (in the working directory)
+            Assert.Equal(1, ToolProcess.RunWithSetting(Exe, "LogPath", "imptool.log",
+                new[] { "/DROP", "/U", "admin", "/P", "admin123", "/ADDRESSBOOKCODE", "BOOK01", "/L", "drop.log", "/S", server.BaseAddress }, dir).Code);
+            Assert.Contains("ログファイルのパスが正しく指定されていません。", File.ReadAllText(Path.Combine(dir, "imptool.log"), ShiftJis));
+            Assert.Equal(3, server.Data.Hierarchies.Count(h => h.AddressBookID == 1));
         }
 
         [Fact]

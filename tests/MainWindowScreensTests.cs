@@ -55,10 +55,10 @@ namespace HAB.Tests
         private static string[] Rows(ListView list) => list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray();
 
         /// <summary>
-        /// Runs a handler that shows a modal T; drive is called on each tick while T is shown, until it returns true.
-        /// A message box (none is expected) is closed and fails the test with its text.
+        /// Runs a handler of the main window (or of owner) that shows a modal T; drive is called on each tick while T is
+        /// shown, until it returns true. A message box is closed; unless messagesExpected, it fails the test with its text.
         /// </summary>
-        private void WithDialog<T>(string handler, Func<T, bool> drive) where T : Form
+        private List<string> WithDialog<T>(string handler, Func<T, bool> drive, Form owner = null, bool messagesExpected = false) where T : Form
         {
             var messages = new List<string>();
             bool driven = false;
@@ -75,9 +75,10 @@ namespace HAB.Tests
                     if (!driven && dialog != null) driven = drive(dialog);
                 };
                 timer.Start();
-                Call(window, handler, window, EventArgs.Empty);
+                Call(owner ?? window, handler, owner ?? window, EventArgs.Empty);
             }
-            Assert.Empty(messages);
+            if (!messagesExpected) Assert.Empty(messages);
+            return messages;
         }
 
         /// <summary>HABMSelect as the user picks: the target node by its path, then OK.</summary>
@@ -89,8 +90,11 @@ namespace HAB.Tests
             return true;
         });
 
-        /// <summary>HABCsvIoForm as the user runs it: the file, OK, then Close when the run has ended; true if the "all address books" box was shown.</summary>
-        private bool RunCsv(string handler, string file, bool allBooks = false)
+        /// <summary>
+        /// HABCsvIoForm as the user runs it: the file (after picking another one in the file dialog, if picked is given), OK,
+        /// then Close when the run has ended; true if the "all address books" box was shown.
+        /// </summary>
+        private bool RunCsv(string handler, string file, bool allBooks = false, Form owner = null, string picked = null)
         {
             bool allBooksShown = false;
             // 002's App.config values that HABCsvIoForm reads: in the test host, whose configuration System.Web has taken
@@ -117,11 +121,12 @@ namespace HAB.Tests
                     {
                         allBooksShown = Find<CheckBox>(csv, "Chek_AddressBook").Visible;
                         Find<CheckBox>(csv, "Chek_AddressBook").Checked = allBooks;
+                        if (picked != null) Call(csv, "openFileDialog1_FileOk", new OpenFileDialog { FileName = picked }, new System.ComponentModel.CancelEventArgs());
                         Find<TextBox>(csv, "Txt_File").Text = file;
                         Find<Button>(csv, "Btn_OK").PerformClick();
                     }
                     return false;
-                });
+                }, owner);
             }
             finally
             {
@@ -173,6 +178,46 @@ namespace HAB.Tests
             Assert.Equal(new[] { "営業部", "企画部", "総務部" }, Node(tree, "本社").Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "hanako.sato@example.com", "ichiro.tanaka@example.com" },
                 server.Data.Addresses.Where(a => a.AddressBookID == 1).Select(a => a.Address).OrderBy(a => a));
+        }
+
+        [Fact]
+        public void CsvImportIntoTheSelectedBookAfterAFileWithAnAddressBookCodeColumnWasPicked()
+        {
+            string picked = Path.Combine(configHome, "picked.csv");
+            // AddressBookCode is the 24th of the 39 columns
+            File.WriteAllText(picked, "add,hierarchy,企画部,,3,本社" + new string(',', 18) + "BOOK01" + new string(',', 15) + "\r\n", Encoding.GetEncoding("Shift_JIS"));
+            string import = Path.Combine(configHome, "import.csv");
+            File.WriteAllText(import, "add,hierarchy,営業課,,3,大阪支社\r\n", Encoding.GetEncoding("Shift_JIS"));
+            Find<ComboBox>(window, "comboAddressBooks").SelectedIndex = 1;
+            Assert.False(RunCsv("menuCsvImport_Click", import, picked: picked));
+            Assert.Equal(2, server.Data.Hierarchies.Single(h => h.DisplayName == "営業課").AddressBookID);
+        }
+
+        [Fact]
+        public void CsvExportWithoutRetrySettingsSaysSoAndLeavesOnlyExit()
+        {
+            List<string> messages = WithDialog<HABCsvIoForm>("menuCsvExport_Click", csv =>
+            {
+                Assert.False(Find<Button>(csv, "Btn_OK").Enabled);
+                Find<Button>(csv, "Btn_Exit").PerformClick();
+                return true;
+            }, messagesExpected: true);
+            Assert.Equal(new[] { "設定ファイルの[RetryCount]を正しく設定してください。" }, messages);
+        }
+
+        [Fact]
+        public void GroupMembersImportedFromACsvAreItsMailAddresses()
+        {
+            string file = Path.Combine(configHome, "members.csv");
+            File.WriteAllText(file, "\"山田 太郎\",taro.yamada@example.com,営業部\r\njiro@example.com;hanako@example.com\r\n", Encoding.GetEncoding("Shift_JIS"));
+            using (var form = new HABMAddressBooksGroupForm("admin", "admin123", "")
+            { FormMode = HABMAddressBooksFormMode.New, Context = window.Context, AddressBookList = window.AddressBookList })
+            {
+                Call(form, "HABMAddressBooksGroupForm_Load", form, EventArgs.Empty);
+                RunCsv("buttonImport_Click", file, owner: form);
+                Assert.Equal(new[] { "hanako@example.com", "jiro@example.com", "taro.yamada@example.com" },
+                    Find<TextBox>(form, "textMembers").Lines.OrderBy(l => l));
+            }
         }
 
         [Fact]

@@ -46,7 +46,8 @@ namespace HAB.Tests
         [Fact]
         public void SwitchesABookNotPublicAndPublicAgain()
         {
-            Assert.Equal(0, RunTool("/C", "BOOK02", "/F"));
+            // Windows sign-in with a user ID that has no domain part
+            Assert.Equal(0, RunTool("/C", "BOOK02", "/F", "/A", "2"));
             Assert.False(Enabled("BOOK02"));
             Assert.True(Enabled("BOOK01"));
             Assert.Contains("指定したアドレス帳の公開設定を非公開に切り替えました。アドレス帳コード:BOOK02", Log());

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace HAB.Tests
 {
@@ -29,6 +31,20 @@ namespace HAB.Tests
                 process.WaitForExit();
                 return (process.ExitCode, output);
             }
+        }
+
+        /// <summary>
+        /// Runs, in workingDirectory, a copy of the tool whose App.config has another value for one setting; its
+        /// assemblies come from the tool's own folder (MONO_PATH).
+        /// </summary>
+        public static (int Code, string Output) RunWithSetting(string exe, string key, string value, IEnumerable<string> args, string workingDirectory)
+        {
+            string copy = Path.Combine(workingDirectory, "copy", Path.GetFileName(exe));
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            File.Copy(exe, copy, true);
+            File.WriteAllText(copy + ".config", Regex.Replace(File.ReadAllText(exe + ".config"),
+                "key=\"" + key + "\" value=\"[^\"]*\"", "key=\"" + key + "\" value=\"" + value + "\""));
+            return Run(copy, args, workingDirectory, "LC_ALL=C.UTF-8", "MONO_PATH=" + Path.GetDirectoryName(exe));
         }
     }
 }

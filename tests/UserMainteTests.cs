@@ -176,6 +176,30 @@ namespace HAB.Tests
             Assert.Contains("\"update\",\"saburo@example.local\",\"\",\"1\",\"1\",\"2031/04/30\",\"0\"", lines);
         }
 
+        [Fact]
+        public void CsvExportThatCannotWriteItsFileIsNotReportedAsCompleted()
+        {
+            SignIn(1);
+            // a folder stands where the file is to be written
+            string target = Path.Combine(configHome, "out.csv");
+            Directory.CreateDirectory(target);
+            using (var form = (Form)Activator.CreateInstance(Type.GetType("DrameVia.CsvIoForm, UserMainte", true), new object[] { false }))
+            {
+                form.Show();
+                Field<TextBox>(form, "Txt_File").Text = target;
+                List<string> messages = Driving(() =>
+                {
+                    Call(form, "Btn_OK_Click", form, EventArgs.Empty);
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    while (DateTime.Now < end && !Field<TextBox>(form, "Txt_Report").Text.Contains("失敗：1 件")) Application.DoEvents();
+                    end = DateTime.Now.AddSeconds(1);
+                    while (DateTime.Now < end) Application.DoEvents();
+                });
+                Assert.Contains(messages, m => m.EndsWith(":エクスポート処理中にエラーが発生しました。"));
+                Assert.Equal("データのエクスポート中", Field<Label>(form, "StatusLabel").Text);
+            }
+        }
+
         /// <summary>
         /// Runs a form action while a timer drives the dialogs it opens: each message box is recorded
         /// and closed; a user-property dialog gets the administrator box cleared and OK clicked once,

@@ -193,7 +193,9 @@ namespace DrameVia
                 FailedCount = FailedCount + 1;
                 HABCSV.ImportCancel();
                 _LogIO.LogOutput(LogMsg001, ex);
-                MessageBox.Show("インポート処理中にエラーが発生しました。\r\n\r\n" + ex.Message, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                // Shown on the UI thread: a message box made on this pool thread would leave a Windows Forms
+                // synchronization context on it, on which later service calls can wait under Mono.
+                Invoke(new Action(() => MessageBox.Show("インポート処理中にエラーが発生しました。\r\n\r\n" + ex.Message, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
             }
             finally
             {
@@ -259,7 +261,7 @@ namespace DrameVia
                 FailedCount = FailedCount + 1;
                 HABCSV.ExportCancel();
                 _LogIO.LogOutput(LogMsg002, ex);
-                MessageBox.Show(LogMsg002, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                Invoke(new Action(() => MessageBox.Show(LogMsg002, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Hand)));
 
             }
             finally

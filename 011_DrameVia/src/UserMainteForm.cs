@@ -406,6 +406,16 @@ namespace DrameVia
                 // edit, delete or toggle.
                 List<string> selectedUserIds = this.SelectedUserIds;
 
+                // Reloading the list always puts the search box back into its placeholder state.
+                // The whole list is shown again, so an active filter would no longer match what is
+                // on screen.
+                this.FindIsStay = true;
+                this.TxtFindUserId.ForeColor = SystemColors.ControlDark;
+                // Setting Text here also raises TxtFindUserId_TextChanged. Because FindIsStay is
+                // already true at that point, that handler just reloads the full list, before the
+                // reload below restores the selection.
+                this.TxtFindUserId.Text = "ユーザーID検索";
+
                 //アイテム変更
                 this.ListUsers.Items.Clear();
                 // Every list reload in this form goes through this call. The refresh argument is
@@ -425,15 +435,6 @@ namespace DrameVia
 
                 //コントロールを初期化
                 this.RefleshControls();
-
-                // Reloading the list always puts the search box back into its placeholder state.
-                // The whole list is shown again, so an active filter would no longer match what is
-                // on screen.
-                this.FindIsStay = true;
-                this.TxtFindUserId.ForeColor = SystemColors.ControlDark;
-                // Setting Text here also raises TxtFindUserId_TextChanged. Because FindIsStay is
-                // already true at that point, that handler just reloads the full list.
-                this.TxtFindUserId.Text = "ユーザーID検索";
             }
             catch (Exception ex)
             {

@@ -231,7 +231,9 @@ namespace DrameVia
                 FailedCount++;
                 HABCSV.ImportCancel();	// キャンセル
                 _LogIO.LogOutput(LogMsg001, ex);
-                MessageBox.Show("インポート処理中にエラーが発生しました。" + "\r\n\r\n" + ex.Message, DrameVia.Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Shown on the UI thread: a message box made on this pool thread would leave a Windows Forms
+                // synchronization context on it, on which later service calls can wait under Mono.
+                this.Invoke(new Action(() => MessageBox.Show("インポート処理中にエラーが発生しました。" + "\r\n\r\n" + ex.Message, DrameVia.Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error)));
             }
             finally
             {
@@ -301,7 +303,7 @@ namespace DrameVia
                 FailedCount++;
                 HABCSV.ExportCancel();	// キャンセル
                 _LogIO.LogOutput(LogMsg002, ex);
-                MessageBox.Show(LogMsg002, DrameVia.Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke(new Action(() => MessageBox.Show(LogMsg002, DrameVia.Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error)));
             }
             finally
             {

@@ -442,6 +442,15 @@ namespace DrameVia
                 // reading it afterwards would always give an empty list and nothing could be
                 // re-selected.
                 List<string> previusers = this.SelectedUserIds;
+
+                // FindIsStay must be set before Text is assigned. If the text really changes,
+                // TextChanged fires, and with FindIsStay already true it shows the full list
+                // instead of filtering by the placeholder words; the reload below then restores
+                // the selection. If the box already holds the placeholder, no event fires.
+                this.FindIsStay = true;
+                this.TxtFindUserId.ForeColor = System.Drawing.SystemColors.ControlDark;
+                this.TxtFindUserId.Text = "ユーザーID検索";
+
                 ListUsers.Items.Clear();
                 ListUsers.Items.AddRange(MainteCmd.GetAllUsers(refresh));
 
@@ -457,14 +466,6 @@ namespace DrameVia
                 }
 
                 RefleshControls();
-
-                // FindIsStay must be set before Text is assigned. If the text really changes,
-                // TextChanged fires, and with FindIsStay already true it shows the full list
-                // instead of filtering by the placeholder words. If the box already holds the
-                // placeholder, no event fires and the list built above stays as it is.
-                this.FindIsStay = true;
-                this.TxtFindUserId.ForeColor = System.Drawing.SystemColors.ControlDark;
-                this.TxtFindUserId.Text = "ユーザーID検索";
             }
             catch (Exception ex)
             {
