@@ -40,7 +40,7 @@ namespace HAB.Tests
             get
             {
                 string testDir = Path.GetDirectoryName(new Uri(typeof(ImpExPToolTests).Assembly.CodeBase).LocalPath);
-                return Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "007_DrameVia", "bin",
+                return Path.GetFullPath(Path.Combine(testDir, "..", "..", "..", "..", "HABImpExPTool", "bin",
                     new DirectoryInfo(testDir).Parent.Name, "net48", "HABImpExPTool.exe"));
             }
         }
