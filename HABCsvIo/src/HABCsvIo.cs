@@ -2015,8 +2015,7 @@ namespace DrameVia
             {
                 ResultInfo result;
 
-                // The record is cast to the service's CSVRecord type before sending.
-                result = this.DbSetApi.SetDbCSVData(isServiceExist, this.LegacyInterface, (HABOnlineClientAuth.MaintenanceDataServices.CSVRecord)csv);
+                result = this.DbSetApi.SetDbCSVData(isServiceExist, this.LegacyInterface, csv);
 
                 if (result == null)
                 {
