@@ -785,39 +785,39 @@ namespace DrameVia
             // Service URL, proxy settings and the session cookie come from the saved client
             // configuration rather than from arguments, so this constructor relies on a prior
             // sign-in stored there.
-            ClientConfigration s = new HabConfigrationManager().LoadClientConfigration();
+            ClientConfigration config = new HabConfigrationManager().LoadClientConfigration();
 
-            apikey = s.Cookie;
+            apikey = config.Cookie;
 
             // OverwriteChanges makes repeated queries replace cached entities with fresh server
             // values, so a second export in the same session sees current data.
-            DbGetApi = new Entities(new Uri(s.ServiceUrl + "/HABDataService.svc"))
+            DbGetApi = new Entities(new Uri(config.ServiceUrl + "/HABDataService.svc"))
             {
                 MergeOption = System.Data.Services.Client.MergeOption.OverwriteChanges,
-                MainteAuthType = s.AuthenticationType,
-                ProxyUse = s.ProxyUse,
-                ProxyManual = s.ProxyManual,
-                ProxyCredentialType = s.ProxyCredentialType,
-                ProxyAddress = s.ProxyAddress,
-                ProxyPort = s.ProxyPort,
-                ProxyUID = s.ProxyUID,
-                ProxyPWD = s.ProxyPWD,
+                MainteAuthType = config.AuthenticationType,
+                ProxyUse = config.ProxyUse,
+                ProxyManual = config.ProxyManual,
+                ProxyCredentialType = config.ProxyCredentialType,
+                ProxyAddress = config.ProxyAddress,
+                ProxyPort = config.ProxyPort,
+                ProxyUID = config.ProxyUID,
+                ProxyPWD = config.ProxyPWD,
                 ProxyUserName = username,
                 ProxyPassword = password,
                 ProxyDomain = domain
             };
 
-            MgmtDbGetApi = new MgmtEntities(new Uri(s.ServiceUrl + "/OnlineManagementService.svc"))
+            MgmtDbGetApi = new MgmtEntities(new Uri(config.ServiceUrl + "/OnlineManagementService.svc"))
             {
                 MergeOption = System.Data.Services.Client.MergeOption.OverwriteChanges,
-                MainteAuthType = s.AuthenticationType,
-                ProxyUse = s.ProxyUse,
-                ProxyManual = s.ProxyManual,
-                ProxyCredentialType = s.ProxyCredentialType,
-                ProxyAddress = s.ProxyAddress,
-                ProxyPort = s.ProxyPort,
-                ProxyUID = s.ProxyUID,
-                ProxyPWD = s.ProxyPWD,
+                MainteAuthType = config.AuthenticationType,
+                ProxyUse = config.ProxyUse,
+                ProxyManual = config.ProxyManual,
+                ProxyCredentialType = config.ProxyCredentialType,
+                ProxyAddress = config.ProxyAddress,
+                ProxyPort = config.ProxyPort,
+                ProxyUID = config.ProxyUID,
+                ProxyPWD = config.ProxyPWD,
                 ProxyUserName = username,
                 ProxyPassword = password,
                 ProxyDomain = domain
@@ -836,32 +836,32 @@ namespace DrameVia
                 MgmtDbGetApi.Credentials = new NetworkCredential(username, password);
             }
 
-            DbSetApi = new HabOnlineMainteApp(s.ServiceUrl + "/HABDataMainteService.svc", s.AuthenticationType, s.ProxyUse, s.ProxyManual,
-                s.ProxyAddress, s.ProxyPort, s.ProxyUID, s.ProxyPWD, s.ProxyCredentialType, username, password, domain);
+            DbSetApi = new HabOnlineMainteApp(config.ServiceUrl + "/HABDataMainteService.svc", config.AuthenticationType, config.ProxyUse, config.ProxyManual,
+                config.ProxyAddress, config.ProxyPort, config.ProxyUID, config.ProxyPWD, config.ProxyCredentialType, username, password, domain);
 
             // Only forms authentication carries the stored cookie; unlike the console constructor
             // there is no sign-in and no admin check here.
-            if (s.AuthenticationType == 1)
+            if (config.AuthenticationType == 1)
             {
-                DbGetApi.Cookie = s.Cookie;
-                MgmtDbGetApi.Cookie = s.Cookie;
-                DbSetApi.SetCookie(s.Cookie);
+                DbGetApi.Cookie = config.Cookie;
+                MgmtDbGetApi.Cookie = config.Cookie;
+                DbSetApi.SetCookie(config.Cookie);
             }
 
             // The log is created with its default destination because the GUI supplies no log
             // path.
             CSVLog = new HABCSVLog();
-            AppServiceURL = s.ServiceUrl + "/HABDataMainteService.svc";
+            AppServiceURL = config.ServiceUrl + "/HABDataMainteService.svc";
 
-            AuthenticationType = s.AuthenticationType;
+            AuthenticationType = config.AuthenticationType;
             AppCookie = apikey;
-            AppProxyuse = s.ProxyUse;
-            AppProxymanual = s.ProxyManual;
-            AppProxyaddress = s.ProxyAddress;
-            AppProxyport = s.ProxyPort;
-            AppProxyuid = s.ProxyUID;
-            AppProxypwd = s.ProxyPWD;
-            AppProxyatuthtype = s.ProxyCredentialType;
+            AppProxyuse = config.ProxyUse;
+            AppProxymanual = config.ProxyManual;
+            AppProxyaddress = config.ProxyAddress;
+            AppProxyport = config.ProxyPort;
+            AppProxyuid = config.ProxyUID;
+            AppProxypwd = config.ProxyPWD;
+            AppProxyatuthtype = config.ProxyCredentialType;
             AppUserName = username;
             AppPassword = password;
             AppDomainName = domain;
@@ -1995,10 +1995,10 @@ namespace DrameVia
         /// （判定結果、適時APiにて追加・更新・削除などを実施）
         /// </summary>
         /// <param name="csv">CSVから読み取った対象データ</param>
-        /// <param name="Count">リトライを行った回数</param>
+        /// <param name="retry">リトライを行った回数</param>
         /// <param name="isServiceExist">アドレス管理機能の有無</param>
         /// <returns>処理結果</returns>
-        private ResultImport ImportCsv(CSVRecord csv, int Count, bool isServiceExist)
+        private ResultImport ImportCsv(CSVRecord csv, int retry, bool isServiceExist)
         {
             // Validates one row locally, sends it to the server and maps the server's error code
             // to a ResultImport. Only FAILED and DATABASE_ERR are retried by the caller.
@@ -2043,7 +2043,7 @@ namespace DrameVia
                     case ErrorCodeValue.ErrorParentHierarchy:
                         // Lookup failures are retried; the specific error is logged only once
                         // retries are used up, earlier attempts log the retry notice.
-                        if (Count >= this.RetryCount)
+                        if (retry >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 ParentHierarchyPathに該当する部署の取得中にエラーが発生しました。");
                         }
@@ -2053,7 +2053,7 @@ namespace DrameVia
                         }
                         return ResultImport.DATABASE_ERR;
                     case ErrorCodeValue.ErrorUpdateParentHierarchy:
-                        if (Count >= this.RetryCount)
+                        if (retry >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 UpdateParentHierarcyIdに該当する部署の取得中にエラーが発生しました。");
                         }
@@ -2068,7 +2068,7 @@ namespace DrameVia
                         this.CSVLog.LogOutput(csv.Index.ToString() + "行目 AddressBookCodeに該当するアドレス帳の取得中にエラーが発生しました。");
                         return ResultImport.CSVDATA_ERR;
                     case ErrorCodeValue.ErrorHierarchy:
-                        if (Count >= this.RetryCount)
+                        if (retry >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 該当する部署を取得中にエラーが発生しました。");
                         }
@@ -2078,7 +2078,7 @@ namespace DrameVia
                         }
                         return ResultImport.DATABASE_ERR;
                     case ErrorCodeValue.ErrorAddress:
-                        if (Count >= this.RetryCount)
+                        if (retry >= this.RetryCount)
                         {
                             this.CSVLog.LogOutput(csv.Index.ToString() + "行目 該当するアドレスを取得中にエラーが発生しました。");
                         }
@@ -2123,7 +2123,7 @@ namespace DrameVia
             {
                 // Transport and service exceptions become DATABASE_ERR so the caller retries them;
                 // the exception details are logged only on the last attempt.
-                if (Count >= this.RetryCount)
+                if (retry >= this.RetryCount)
                 {
                     CSVLog.LogOutput(ANALYZE_ERR08, ex);
                 }
@@ -2448,11 +2448,11 @@ namespace DrameVia
                 return true;
             }
             // Codes are compared with ==, so matching is case-sensitive.
-            var af = AddressBookList.FirstOrDefault(a => a.AddressBookCode == addressBookCode);
+            var addressBook = AddressBookList.FirstOrDefault(a => a.AddressBookCode == addressBookCode);
 
-            if (af == null) return false;
+            if (addressBook == null) return false;
 
-            addressBookID = af.AddressBookID;
+            addressBookID = addressBook.AddressBookID;
 
             return true;
         }
@@ -2546,11 +2546,11 @@ namespace DrameVia
 
             // AddressBookList is loaded in the constructor and is empty in legacy mode, so every
             // non-zero ID fails here in that mode.
-            var af = AddressBookList.FirstOrDefault(a => a.AddressBookID == addressBookID);
+            var addressBook = AddressBookList.FirstOrDefault(a => a.AddressBookID == addressBookID);
 
-            if (af == null) return false;
+            if (addressBook == null) return false;
 
-            addressBookCode = af.AddressBookCode;
+            addressBookCode = addressBook.AddressBookCode;
 
             return true;
         }
