@@ -884,9 +884,9 @@ namespace DrameVia
         /// <param name="filePath">CSVファイルパス</param>
         public virtual void AnalyzeCsv(string filePath)
         {
-            // Reads a Shift-JIS CSV into ListImportCSV. Only rows whose first cell is operator,
-            // add, update or remove are kept; all other rows are skipped but still counted, so
-            // Index matches the physical line number shown in log messages.
+            // Reads a Shift-JIS CSV into ListImportCSV. Blank lines and "operator" header rows are
+            // skipped but still counted, so Index matches the physical line number shown in log
+            // messages.
             CSVLog.LogOutput(ANALYZE_IMP02);
 
             // A missing file is logged and thrown instead of returning, so callers must catch it.
@@ -898,7 +898,7 @@ namespace DrameVia
 
             //ListImportCSVのインスタンス生成
             ListImportCSV = new List<CSVRecord>();
-            // Each file says again whether it has an AddressBookCode column.
+            // Whether the file has an AddressBookCode column is decided anew for each file.
             addressbookcoulmn = false;
 
             //行数をカウントしている
