@@ -230,8 +230,7 @@ namespace DrameVia
                     // Single throws if the response has no wrap_access_token pair, or more than
                     // one. Split('=')[1] keeps only the text up to the next '=', and the value is
                     // returned still form-encoded.
-                    var acstoken = Encoding.UTF8.GetString(response).Split('&').Single(value => value.StartsWith("wrap_access_token=", StringComparison.OrdinalIgnoreCase)).Split('=')[1];
-                    return acstoken;
+                    return Encoding.UTF8.GetString(response).Split('&').Single(value => value.StartsWith("wrap_access_token=", StringComparison.OrdinalIgnoreCase)).Split('=')[1];
                 }
             }
         }
@@ -412,9 +411,7 @@ namespace DrameVia
                 if (ProxyCredentialType == 3)
                 {
                     // ネットワーク認証
-                    string uid = ProxyUID;
-                    string pwd = ProxyPWD;
-                    System.Net.WebRequest.DefaultWebProxy.Credentials = new System.Net.NetworkCredential(uid, pwd);
+                    System.Net.WebRequest.DefaultWebProxy.Credentials = new System.Net.NetworkCredential(ProxyUID, ProxyPWD);
                 }
                 else if (ProxyCredentialType == 2)
                 {
@@ -472,14 +469,12 @@ namespace DrameVia
 
             using (var webResponse = webReq.GetResponse() as HttpWebResponse)
             {
-                String str = "";
                 using (Stream stream = webResponse.GetResponseStream())
                 {
                     using (StreamReader reader = new StreamReader(stream))
                     {
-                        str = reader.ReadToEnd();
                         XmlDocument xd = new XmlDocument();
-                        xd.LoadXml(str);
+                        xd.LoadXml(reader.ReadToEnd());
                         // タグ名の取得
                         string value = xd.DocumentElement.GetElementsByTagName(getTagName)[0].InnerText;
                         if (webResponse.Headers["Set-Cookie"] != null)
