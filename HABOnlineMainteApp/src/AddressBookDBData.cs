@@ -21,10 +21,9 @@ namespace DrameVia
         {
             // The operation names carry suffixes that the service must expose exactly as written.
             // Renaming one breaks only that call, at run time.
-            DataServiceQuery<AddressBooks> query = Context.CreateQuery<AddressBooks>("/GetAddressBooksV422")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'");
-            return query;
+            return Context.CreateQuery<AddressBooks>("/GetAddressBooksV422")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'");
         }
 
         /// <summary>
@@ -37,8 +36,7 @@ namespace DrameVia
 
             // ToList executes the request synchronously, so service or network errors surface here
             // as exceptions from the data client.
-            List<AddressBooks> lstAddressBooks = query.ToList();
-            return lstAddressBooks;
+            return query.ToList();
         }
 
         /// <summary>
@@ -64,11 +62,10 @@ namespace DrameVia
         public static List<AddressBookUsers> GetAddressBookUsers(Entities Context, int addressBookId)
         {
             DataServiceQuery<AddressBookUsers> query = Context.CreateQuery<AddressBookUsers>("/GetAddressBookUsersSV")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("addressBookID", addressBookId);
-            List<AddressBookUsers> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -78,11 +75,10 @@ namespace DrameVia
         public static List<AddressBookGroups> GetAddressBookGroups(Entities Context)
         {
             DataServiceQuery<AddressBookGroups> query = Context.CreateQuery<AddressBookGroups>("/GetAddressBookGroupsV431")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'");
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'");
 
-            List<AddressBookGroups> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -92,12 +88,11 @@ namespace DrameVia
         public static List<AddressBookGroups> GetAddressBookGroupsByName(Entities Context, string groupName)
         {
             DataServiceQuery<AddressBookGroups> query = Context.CreateQuery<AddressBookGroups>("/GetAddressBookGroupsByNameV431")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("groupName", "'" + (groupName ?? string.Empty).Replace("'", "''") + "'");
 
-            List<AddressBookGroups> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -107,12 +102,11 @@ namespace DrameVia
         public static List<AddressBookGroupUsers> GetAddressBookGroupUsers(Entities Context, Guid groupId)
         {
             DataServiceQuery<AddressBookGroupUsers> query = Context.CreateQuery<AddressBookGroupUsers>("/GetAddressBookGroupUsers")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("groupId", "Guid'" + groupId.ToString() + "'");
 
-            List<AddressBookGroupUsers> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -122,12 +116,11 @@ namespace DrameVia
         public static List<AddressBookGroupUsers> GetAddressBookGroupUsersByName(Entities Context, string groupName)
         {
             DataServiceQuery<AddressBookGroupUsers> query = Context.CreateQuery<AddressBookGroupUsers>("/GetAddressBookGroupUsersByName")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("groupName", "'" + (groupName ?? string.Empty).Replace("'", "''") + "'");
 
-            List<AddressBookGroupUsers> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -139,11 +132,10 @@ namespace DrameVia
             // The All variants send no filter and return every row the service returns, so the
             // result size grows with the whole data set.
             DataServiceQuery<AddressBookGroupUsers> query = Context.CreateQuery<AddressBookGroupUsers>("/GetAddressBookGroupUsersAll")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'");
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'");
 
-            List<AddressBookGroupUsers> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -153,12 +145,11 @@ namespace DrameVia
         public static List<AddressBookGroupBookIds> GetAddressBookGroupBookIds(Entities Context, Guid groupId)
         {
             DataServiceQuery<AddressBookGroupBookIds> query = Context.CreateQuery<AddressBookGroupBookIds>("/GetAddressBookGroupBookIds")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("groupId", "Guid'" + groupId.ToString() + "'");
 
-            List<AddressBookGroupBookIds> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -168,12 +159,11 @@ namespace DrameVia
         public static List<AddressBookGroupBookIds> GetAddressBookGroupBookIdsByBookId(Entities Context, int bookId)
         {
             DataServiceQuery<AddressBookGroupBookIds> query = Context.CreateQuery<AddressBookGroupBookIds>("/GetAddressBookGroupBookIdsByBookId")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'")
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'")
                                 .AddQueryOption("bookId", bookId);
 
-            List<AddressBookGroupBookIds> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
 
         /// <summary>
@@ -183,11 +173,10 @@ namespace DrameVia
         public static List<AddressBookGroupBookIds> GetAddressBookGroupBookIdsAll(Entities Context)
         {
             DataServiceQuery<AddressBookGroupBookIds> query = Context.CreateQuery<AddressBookGroupBookIds>("/GetAddressBookGroupBookIdsAll")
-                                .AddQueryOption("serviceType", "'" + 0 + "'")
-                                .AddQueryOption("isMaintenance", "'" + 1 + "'");
+                                .AddQueryOption("serviceType", "'0'")
+                                .AddQueryOption("isMaintenance", "'1'");
 
-            List<AddressBookGroupBookIds> lstAddressBookUsers = query.ToList();
-            return lstAddressBookUsers;
+            return query.ToList();
         }
     }
 }
