@@ -36,8 +36,8 @@ namespace DrameVia
         /// <returns></returns>
         public ClientConfigration LoadClientConfigration()
         {
-            // Example: ApplicationData plus the directory constant, which begins with a backslash,
-            // gives a folder directly under the roaming profile.
+            // ApplicationData plus the directory constant, which begins with a backslash, gives a
+            // folder directly under the roaming profile.
             return LoadClientConfigration(System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + DEFAULT_CONFIG_DIRECTORY, DEFAULT_CONFIG_FILE);
         }
 
@@ -149,16 +149,16 @@ namespace DrameVia
 
                 var keyBytes = Encoding.UTF8.GetBytes(PasswordEncryptKeyingString);
                 // ３ＤＥＳで暗号化するためにサービスプロバイダーを使用
-                using (TripleDESCryptoServiceProvider cryptRc2 = new TripleDESCryptoServiceProvider())
+                using (TripleDESCryptoServiceProvider tripleDes = new TripleDESCryptoServiceProvider())
                 {
                     // The key and IV are both derived from the same string bytes and fitted to the
                     // provider's sizes, normally 24 and 8 bytes. The IV therefore equals a
                     // prefix-folded form of the key.
-                    cryptRc2.Key = ResizeBytesArray(keyBytes, cryptRc2.Key.Length);
-                    cryptRc2.IV = ResizeBytesArray(keyBytes, cryptRc2.IV.Length);
+                    tripleDes.Key = ResizeBytesArray(keyBytes, tripleDes.Key.Length);
+                    tripleDes.IV = ResizeBytesArray(keyBytes, tripleDes.IV.Length);
 
                     //暗号化用オブジェクトを作成
-                    using (ICryptoTransform encryptor = cryptRc2.CreateEncryptor())
+                    using (ICryptoTransform encryptor = tripleDes.CreateEncryptor())
                     {
                         using (MemoryStream msEncrypt = new MemoryStream())
                         {
@@ -196,13 +196,13 @@ namespace DrameVia
                 string PasswordEncryptKeyingString = "PLACEHOLDER_ENCRYPTION_KEY";
 
                 var keyBytes = Encoding.UTF8.GetBytes(PasswordEncryptKeyingString);
-                using (TripleDESCryptoServiceProvider cryptRc2 = new TripleDESCryptoServiceProvider())
+                using (TripleDESCryptoServiceProvider tripleDes = new TripleDESCryptoServiceProvider())
                 {
-                    cryptRc2.Key = ResizeBytesArray(keyBytes, cryptRc2.Key.Length);
-                    cryptRc2.IV = ResizeBytesArray(keyBytes, cryptRc2.IV.Length);
+                    tripleDes.Key = ResizeBytesArray(keyBytes, tripleDes.Key.Length);
+                    tripleDes.IV = ResizeBytesArray(keyBytes, tripleDes.IV.Length);
 
                     //復号化用オブジェクトを作成
-                    using (ICryptoTransform decryptor = cryptRc2.CreateDecryptor())
+                    using (ICryptoTransform decryptor = tripleDes.CreateDecryptor())
                     {
                         using (MemoryStream msDecrypt = new MemoryStream())
                         {
@@ -235,9 +235,8 @@ namespace DrameVia
         /// <returns></returns>
         private byte[] ResizeBytesArray(byte[] bytes, int newSize)
         {
-            // Shorter input is copied and zero-padded. Longer input is XOR-folded cyclically.
-            // Example: with 10 bytes and newSize 8, bytes 8 and 9 are XORed into positions 0 and
-            // 1.
+            // Shorter input is copied and zero-padded. Longer input is XOR-folded cyclically:
+            // with 10 bytes and newSize 8, bytes 8 and 9 are XORed into positions 0 and 1.
             byte[] newBytes = new byte[newSize];
             if (bytes.Length <= newSize)
             {
