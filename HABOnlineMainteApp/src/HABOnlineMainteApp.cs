@@ -123,9 +123,7 @@ namespace DrameVia
                 // one.
                 if (proxyatuthtype == 3)
                 {
-                    string id = proxyuid;
-                    string pwd = proxypwd;
-                    WebRequest.DefaultWebProxy.Credentials = new NetworkCredential(id, pwd);
+                    WebRequest.DefaultWebProxy.Credentials = new NetworkCredential(proxyuid, proxypwd);
                 }
                 else if (proxyatuthtype == 2)
                 {
@@ -3280,9 +3278,9 @@ namespace DrameVia
                 using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 {
                     string result = "";
-                    using (Stream reqStream = response.GetResponseStream())
+                    using (Stream resStream = response.GetResponseStream())
                     {
-                        using (StreamReader reader = new StreamReader(reqStream))
+                        using (StreamReader reader = new StreamReader(resStream))
                         {
                             result = reader.ReadToEnd();
                             XmlDocument xmlResult = new XmlDocument();
@@ -3326,9 +3324,9 @@ namespace DrameVia
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
             {
                 string result = "";
-                using (Stream reqStream = response.GetResponseStream())
+                using (Stream resStream = response.GetResponseStream())
                 {
-                    using (StreamReader reader = new StreamReader(reqStream))
+                    using (StreamReader reader = new StreamReader(resStream))
                     {
                         result = reader.ReadToEnd();
                         XmlDocument xmlResult = new XmlDocument();
@@ -3447,9 +3445,9 @@ namespace DrameVia
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
             {
                 string result = "";
-                using (Stream reqStream = response.GetResponseStream())
+                using (Stream resStream = response.GetResponseStream())
                 {
-                    using (StreamReader reader = new StreamReader(reqStream))
+                    using (StreamReader reader = new StreamReader(resStream))
                     {
                         result = reader.ReadToEnd();
                         XmlDocument xmlResult = new XmlDocument();
@@ -3519,9 +3517,9 @@ namespace DrameVia
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
             {
                 string result = "";
-                using (Stream reqStream = response.GetResponseStream())
+                using (Stream resStream = response.GetResponseStream())
                 {
-                    using (StreamReader reader = new StreamReader(reqStream))
+                    using (StreamReader reader = new StreamReader(resStream))
                     {
                         result = reader.ReadToEnd();
                         XmlDocument xmlResult = new XmlDocument();
@@ -3595,9 +3593,9 @@ namespace DrameVia
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
             {
                 string result = "";
-                using (Stream reqStream = response.GetResponseStream())
+                using (Stream resStream = response.GetResponseStream())
                 {
-                    using (StreamReader reader = new StreamReader(reqStream))
+                    using (StreamReader reader = new StreamReader(resStream))
                     {
                         result = reader.ReadToEnd();
                         XmlDocument xmlResult = new XmlDocument();
