@@ -91,10 +91,10 @@ namespace DrameVia
                 // アドレス帳の一覧（チェック＝有効）
                 foreach (var book in this.AddressBookList)
                 {
-                    var ite = new ListViewItem(book.DisplayName);
-                    ite.SubItems.Add(book.AddressBookCode);
-                    ite.Tag = book.AddressBookID;
-                    this.listViewAddressBooks.Items.Add(ite);
+                    var listItem = new ListViewItem(book.DisplayName);
+                    listItem.SubItems.Add(book.AddressBookCode);
+                    listItem.Tag = book.AddressBookID;
+                    this.listViewAddressBooks.Items.Add(listItem);
                 }
 
                 if (this.FormMode == HABMAddressBooksFormMode.Edit)
@@ -104,9 +104,9 @@ namespace DrameVia
 
                     var enabledIds = DrameVia.AddressBookDBData.GetAddressBookGroupBookIds(this.Context, this.EditingGroup.GroupId)
                         .Where(b => b.Enabled).Select(b => b.AddressBookID).ToList();
-                    foreach (ListViewItem ite in this.listViewAddressBooks.Items)
+                    foreach (ListViewItem listItem in this.listViewAddressBooks.Items)
                     {
-                        ite.Checked = enabledIds.Contains((int)ite.Tag);
+                        listItem.Checked = enabledIds.Contains((int)listItem.Tag);
                     }
 
                     this.textMembers.Lines = DrameVia.AddressBookDBData.GetAddressBookGroupUsers(this.Context, this.EditingGroup.GroupId)

@@ -369,17 +369,17 @@ namespace DrameVia
             {
                 // Subitem order must match the columns: group name, exclusion mark, then GroupId,
                 // which has no column header and so is not visible.
-                var ite = new ListViewItem(item.GroupName);
+                var listItem = new ListViewItem(item.GroupName);
                 if (item.IsExclusion)
                 {
-                    ite.SubItems.Add(CheckText);
+                    listItem.SubItems.Add(CheckText);
                 }
                 else
                 {
-                    ite.SubItems.Add(string.Empty);
+                    listItem.SubItems.Add(string.Empty);
                 }
-                ite.SubItems.Add(item.GroupId.ToString());
-                this.listViewGroups.Items.Add(ite);
+                listItem.SubItems.Add(item.GroupId.ToString());
+                this.listViewGroups.Items.Add(listItem);
             }
         }
 
