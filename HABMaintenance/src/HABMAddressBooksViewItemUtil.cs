@@ -261,9 +261,7 @@ namespace DrameVia
             Item_DisplayName.SubItems.Add(Key_DisplayName);
             _header.Add(Item_DisplayName);
 
-            // The literal matches Name_sn, so the row text is the same as if the constant were
-            // used.
-            Item_sn = new ListViewItem("姓");
+            Item_sn = new ListViewItem(Name_sn);
             Item_sn.SubItems.Add(Key_sn);
             _header.Add(Item_sn);
 
@@ -303,12 +301,10 @@ namespace DrameVia
             Item_physicalDeliveryOfficeName.SubItems.Add(Key_physicalDeliveryOfficeName);
             _header.Add(Item_physicalDeliveryOfficeName);
 
-            // The key is a full-width character, written as a literal that matches Key_ｌ; it must
-            // stay the same as the ｌ entry in InitialViewItem for that lookup to match.
+            // The key is a full-width character; it must stay the same as the ｌ entry in
+            // InitialViewItem for that lookup to match.
             Item_ｌ = new ListViewItem(Name_ｌ);
-            // Editing Key_ｌ alone would not change this subitem, because the literal is written
-            // out here rather than taken from the constant.
-            Item_ｌ.SubItems.Add("ｌ");
+            Item_ｌ.SubItems.Add(Key_ｌ);
             _header.Add(Item_ｌ);
 
             Item_telephoneNumber = new ListViewItem(Name_telephoneNumber);
