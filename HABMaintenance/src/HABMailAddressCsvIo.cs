@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using DrameVia;
 using System.Text.RegularExpressions;
 using System.Threading;
 
@@ -85,17 +84,15 @@ namespace DrameVia
                 while (!sr.EndOfStream)
                 {
                     //文字列を対象に正規表現に一致する文字列を列挙取得
-                    MatchCollection mc = Regex.Matches(sr.ReadLine(), MailAddressMatchExpression, System.Text.RegularExpressions.RegexOptions.RightToLeft);
+                    MatchCollection matches = Regex.Matches(sr.ReadLine(), MailAddressMatchExpression, System.Text.RegularExpressions.RegexOptions.RightToLeft);
 
                     Regex regex = new Regex("\".*\"");
-                    string address = string.Empty;
-                    foreach (var item in mc)
+                    foreach (var item in matches)
                     {
-                        address = item.ToString();
                         // A match stops at a separator (blank, comma, semicolon, quote, bracket),
                         // so other columns and a quoted display name stay out of the address; a
                         // quoted "..." span left in a match is removed and the rest trimmed.
-                        string mail = regex.Replace(address, "");
+                        string mail = regex.Replace(item.ToString(), "");
                         this.ListPreparedAddresses.Add(mail.Trim());
                     }
                 }
@@ -142,8 +139,7 @@ namespace DrameVia
                 SuccessCount++;
                 yield return true;
             }
-            string ret = "(成功：" + SuccessCount + "件、失敗(重複)：" + ErrorCount + "件)";
-            this.Log.LogOutput("CSVインポートが完了しました。" + ret);
+            this.Log.LogOutput("CSVインポートが完了しました。(成功：" + SuccessCount + "件、失敗(重複)：" + ErrorCount + "件)");
         }
 
         /// <summary>
