@@ -103,34 +103,34 @@ namespace DrameVia
 
             try
             {
-                int _tmp = 0;
+                int settingValue = 0;
 
-                if (!int.TryParse(System.Configuration.ConfigurationManager.AppSettings["RetryCount"], out _tmp))
+                if (!int.TryParse(System.Configuration.ConfigurationManager.AppSettings["RetryCount"], out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryCount]を正しく設定してください。");
                 }
 
                 // RetryCount must parse as an integer between 1 and 10 inclusive, otherwise the
                 // dialog stays unusable.
-                if (_tmp >= 1 && _tmp <= 10)
+                if (settingValue >= 1 && settingValue <= 10)
                 {
-                    retryCount = _tmp;
+                    retryCount = settingValue;
                 }
                 else
                 {
                     throw new Exception("設定ファイルの[RetryCount]は、1～10の値を設定してください。");
                 }
 
-                if (!int.TryParse(System.Configuration.ConfigurationManager.AppSettings["RetryInterval"], out _tmp))
+                if (!int.TryParse(System.Configuration.ConfigurationManager.AppSettings["RetryInterval"], out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryInterval]を正しく設定してください。");
                 }
 
                 // RetryInterval must be between 1000 and 10000 inclusive. The value is passed
                 // unchanged to HABCsvIo.
-                if (_tmp >= 1000 && _tmp <= 10000)
+                if (settingValue >= 1000 && settingValue <= 10000)
                 {
-                    retryInterval = _tmp;
+                    retryInterval = settingValue;
                 }
                 else
                 {
