@@ -194,8 +194,8 @@ namespace DrameVia
                 }
                 catch (Exception ex)
                 {
-                    this._LogIO.LogOutput("エクスポートデータの取得中にエラーが発生しました。", ex);
-                    MessageBox.Show("エクスポートデータの取得中にエラーが発生しました。", DrameVia.Properties.Resources.LogError,
+                    this._LogIO.LogOutput(MessageInfo.CSVLogMsg003, ex);
+                    MessageBox.Show(MessageInfo.CSVLogMsg003, DrameVia.Properties.Resources.LogError,
                                                                      MessageBoxButtons.OK, MessageBoxIcon.Error);
                     Txt_Detail.Text = "";
                     return;
@@ -235,7 +235,7 @@ namespace DrameVia
             {
                 // The prompt depends on the mode: the file to import, or the CSV output
                 // destination.
-                MessageBox.Show((_IsImport ? "インポートするファイル" : "CSVファイルの出力先") + "を指定してください。", DrameVia.Properties.Resources.LogWarning, 
+                MessageBox.Show(_IsImport ? MessageInfo.CSVInfoMsg002 : MessageInfo.CSVInfoMsg004, DrameVia.Properties.Resources.LogWarning, 
                                                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
 
@@ -267,7 +267,7 @@ namespace DrameVia
         private void Btn_Cancel_Click(object sender, EventArgs e)
         {
             // Button2 is the default, so pressing Enter does not cancel the run.
-            if(MessageBox.Show("キャンセルしますか？", DrameVia.Properties.Resources.TitleQuestion,
+            if(MessageBox.Show(MessageInfo.CSVInfoMsg001, DrameVia.Properties.Resources.TitleQuestion,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != System.Windows.Forms.DialogResult.OK)
             {
                 return;
@@ -281,7 +281,7 @@ namespace DrameVia
                 this.HABCSV.ExportCancel();
             }
 
-            StatusLabel.Text = this._IsImport ? "CSVインポートをキャンセルしました。" : "CSVエクスポートをキャンセルしました。";
+            StatusLabel.Text = this._IsImport ? MessageInfo.CSVInfoMsg010 : MessageInfo.CSVInfoMsg012;
             // Close replaces Cancel in the same position. It carries DialogResult.OK.
             btn_Close.Visible = true;
             Btn_Cancel.Visible = false;
@@ -308,7 +308,7 @@ namespace DrameVia
             this.ImoportDataCount = this.HABCSV.GetImportCount();
             if(this.ImoportDataCount < 1)
             {
-                MessageBox.Show("インポートデータがありません。", DrameVia.Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(MessageInfo.CSVInfoMsg003, DrameVia.Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -368,8 +368,8 @@ namespace DrameVia
                 this.FailedCount++;
                 this.HABCSV.ImportCancel();
 
-                this._LogIO.LogOutput("インポート処理中にエラーが発生しました。", ex);
-                MessageBox.Show("インポート処理中にエラーが発生しました。\r\n\r\n" + ex.Message, DrameVia.Properties.Resources.LogError,
+                this._LogIO.LogOutput(MessageInfo.CSVLogMsg001, ex);
+                MessageBox.Show(MessageInfo.CSVLogMsg001 + "\r\n\r\n" + ex.Message, DrameVia.Properties.Resources.LogError,
                                                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -396,7 +396,7 @@ namespace DrameVia
             Prg_Status.Minimum = 0;
             Prg_Status.Maximum = this.ExportDataCount;
             Prg_Status.Value = 0;
-            StatusLabel.Text = "データのエクスポート中";
+            StatusLabel.Text = MessageInfo.CSVInfoMsg008;
 
             Txt_Report.Text = "";
 
@@ -440,8 +440,8 @@ namespace DrameVia
                 this.FailedCount++;
                 this.HABCSV.ExportCancel();
 
-                this._LogIO.LogOutput("エクスポート処理中にエラーが発生しました。", ex);
-                MessageBox.Show("エクスポート処理中にエラーが発生しました。", DrameVia.Properties.Resources.LogError,
+                this._LogIO.LogOutput(MessageInfo.CSVLogMsg002, ex);
+                MessageBox.Show(MessageInfo.CSVLogMsg002, DrameVia.Properties.Resources.LogError,
                                                                  MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -516,7 +516,7 @@ namespace DrameVia
                 }
             }
 
-            StatusLabel.Text = this._IsImport ? "CSVファイルのインポートが完了しました。" : "データのエクスポートが完了しました。";
+            StatusLabel.Text = this._IsImport ? MessageInfo.CSVInfoMsg011 : MessageInfo.CSVInfoMsg009;
             btn_Close.Visible = true;
             Btn_Cancel.Visible = false;
         }
@@ -529,19 +529,19 @@ namespace DrameVia
             // because it has no directory part.
             if (string.IsNullOrEmpty(Path.GetDirectoryName(file)) || string.IsNullOrEmpty(Path.GetFileNameWithoutExtension(file)) || string.IsNullOrEmpty(Path.GetExtension(file)))
             {
-                throw new Exception("ファイルのパスが正しく指定されていません。");
+                throw new Exception(MessageInfo.CSVInfoMsg005);
             }
 
             if (!Directory.Exists(Path.GetDirectoryName(file)))
             {
-                throw new Exception("指定されたディレクトリが存在しません。");
+                throw new Exception(MessageInfo.CSVInfoMsg006);
             }
 
             // Existence is required only for import. An export may name a file that does not exist
             // yet.
             if (this._IsImport && !File.Exists(file))
             {
-                throw new Exception("指定されたファイルが存在しません。");
+                throw new Exception(MessageInfo.CSVInfoMsg007);
             }
         }
         /// <summary>
@@ -595,7 +595,7 @@ namespace DrameVia
             int count = this.HABCSV.GetImportCount();
             if (count < 1)
             {
-                MessageBox.Show("インポートデータがありません。", DrameVia.Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(MessageInfo.CSVInfoMsg003, DrameVia.Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
