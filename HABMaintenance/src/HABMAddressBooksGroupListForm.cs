@@ -142,11 +142,11 @@ namespace DrameVia
                 this.ErrorControls();
 
                 // ログ出力
-                this.LogWrite.LogOutput("データ取得中にエラーが発生しました。", ex);
+                this.LogWrite.LogOutput(MessageInfo.LogMsg007, ex);
 
                 // メッセージ
-                MessageBox.Show("データ取得中にエラーが発生しました。" + "\r\n\r\n"
-                    + "【エラー詳細】" + "\r\n"
+                MessageBox.Show(MessageInfo.LogMsg007 + "\r\n\r\n"
+                    + MessageInfo.LogErrTitle + "\r\n"
                     + ex.Message, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -189,7 +189,7 @@ namespace DrameVia
         private void buttonDelete_Click(System.Object sender, System.EventArgs e)
         {
             // 削除確認
-            if (MessageBox.Show("選択中の利用グループを削除します。\nよろしいですか？",
+            if (MessageBox.Show(MessageInfo.QueMsg002,
                                 "AddressLook",
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question) == DialogResult.Yes)
@@ -209,18 +209,18 @@ namespace DrameVia
                     {
                         // A false return only shows a message; execution falls through to the
                         // refresh below so the list reflects the server state either way.
-                        MessageBox.Show("利用グループの削除中にエラーが発生しました。",
+                        MessageBox.Show(MessageInfo.LogMsg027,
                             Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 catch (Exception ex)
                 {
                     // ログ出力
-                    this.LogWrite.LogOutput("利用グループの削除中にエラーが発生しました。", ex);
+                    this.LogWrite.LogOutput(MessageInfo.LogMsg027, ex);
 
                     // メッセージ
-                    MessageBox.Show("利用グループの削除中にエラーが発生しました。" + "\r\n\r\n"
-                        + "【エラー詳細】" + "\r\n"
+                    MessageBox.Show(MessageInfo.LogMsg027 + "\r\n\r\n"
+                        + MessageInfo.LogErrTitle + "\r\n"
                         + ex.Message, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -239,11 +239,11 @@ namespace DrameVia
                     this.ErrorControls();
 
                     // ログ出力
-                    this.LogWrite.LogOutput("データ取得中にエラーが発生しました。", ex);
+                    this.LogWrite.LogOutput(MessageInfo.LogMsg007, ex);
 
                     // メッセージ
-                    MessageBox.Show("データ取得中にエラーが発生しました。" + "\r\n\r\n"
-                        + "【エラー詳細】" + "\r\n"
+                    MessageBox.Show(MessageInfo.LogMsg007 + "\r\n\r\n"
+                        + MessageInfo.LogErrTitle + "\r\n"
                         + ex.Message, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -338,11 +338,11 @@ namespace DrameVia
                         this.ErrorControls();
 
                         // ログ出力
-                        this.LogWrite.LogOutput("データ取得中にエラーが発生しました。", ex);
+                        this.LogWrite.LogOutput(MessageInfo.LogMsg007, ex);
 
                         // メッセージ
-                        MessageBox.Show("データ取得中にエラーが発生しました。" + "\r\n\r\n"
-                            + "【エラー詳細】" + "\r\n"
+                        MessageBox.Show(MessageInfo.LogMsg007 + "\r\n\r\n"
+                            + MessageInfo.LogErrTitle + "\r\n"
                             + ex.Message, Properties.Resources.LogError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
