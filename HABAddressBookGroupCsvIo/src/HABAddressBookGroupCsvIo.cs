@@ -384,15 +384,15 @@ namespace DrameVia
                 if (!string.IsNullOrEmpty(strWinUser))
                 {
                     // 一時登録テーブルに更新する際、認証情報が必要になるので、再度送信する
-                    ((System.Data.Services.Client.DataServiceContext)this.DbGetApi).Credentials = new NetworkCredential(strWinUser, strWinPass);
-                    ((System.Data.Services.Client.DataServiceContext)this.MgmtDbGetApi).Credentials = new NetworkCredential(strWinUser, strWinPass);
+                    this.DbGetApi.Credentials = new NetworkCredential(strWinUser, strWinPass);
+                    this.MgmtDbGetApi.Credentials = new NetworkCredential(strWinUser, strWinPass);
                     this.AppUserName = strWinUser;
                     this.AppPassword = strWinPass;
                 }
                 else
                 {
-                    ((System.Data.Services.Client.DataServiceContext)this.DbGetApi).Credentials = CredentialCache.DefaultCredentials;
-                    ((System.Data.Services.Client.DataServiceContext)this.MgmtDbGetApi).Credentials = CredentialCache.DefaultCredentials;
+                    this.DbGetApi.Credentials = CredentialCache.DefaultCredentials;
+                    this.MgmtDbGetApi.Credentials = CredentialCache.DefaultCredentials;
                 }
             }
 
@@ -563,7 +563,7 @@ namespace DrameVia
                     CSVGroupUserRecord line;
 
                     // 項目数が不足している場合は空文字で補う
-                    if (colCount < 3)
+                    if (colCount < csvColCount)
                     {
                         // The source array is evaluated before the assignment. CopyTo therefore
                         // copies the old, shorter array into the new one of csvColCount elements.
@@ -1374,13 +1374,13 @@ namespace DrameVia
         {
             // When several groups share the name, the first one returned is used. groupId is left
             // unchanged when nothing is found.
-            var AddressBookGroups = AddressBookDBData.GetAddressBookGroupsByName(this.DbGetApi, groupName).FirstOrDefault();
-            if (AddressBookGroups == null)
+            var addressBookGroup = AddressBookDBData.GetAddressBookGroupsByName(this.DbGetApi, groupName).FirstOrDefault();
+            if (addressBookGroup == null)
             {
                 return false;
             }
 
-            groupId = AddressBookGroups.GroupId;
+            groupId = addressBookGroup.GroupId;
 
             return true;
         }
