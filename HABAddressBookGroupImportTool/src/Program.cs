@@ -229,16 +229,16 @@ namespace DrameVia
 
                 string Username = string.Empty;
                 string Password = string.Empty;
-                int ret;
+                int settingValue;
                 int authType;
-                string tenpStr;
+                string settingText;
                 //認証方式
                 string authmode = ConfigurationManager.AppSettings["Authentication"];
                 // Defaults to 1 when the setting is missing or not numeric. With 1, an
                 // administrator user (/U) is required later on.
                 if (!int.TryParse(authmode, out authType))
                 {
-                    authType = 1;
+                    authType = (int)HABOHS.HABDataService.MAINTE_AUTHTYPE.MAINTE_Basic;
                 }
                 //プロキシー使用フラグ
                 bool proxyUse = false;
@@ -254,24 +254,24 @@ namespace DrameVia
                 string proxypass = "";
                 //プロキシー認証方式
                 int Proxyauth = 2;
-                int count = 0;
-                int interval = 0;
+                int retryCount = 0;
+                int retryInterval = 0;
                 string groupName = null;
                 bool isGroupImport = false;
                 bool isGroupExport = false;
                 bool isUserImport = false;
                 bool isUserExport = false;
 
-                tenpStr = ConfigurationManager.AppSettings["Proxy_Use"];
-                if (!int.TryParse(tenpStr, out ret))
+                settingText = ConfigurationManager.AppSettings["Proxy_Use"];
+                if (!int.TryParse(settingText, out settingValue))
                 {
                      throw new Exception("設定ファイルの[Proxy_Use]を正しく設定してください。");
                 }
-                else if (ret == 0 || ret == 1)
+                else if (settingValue == 0 || settingValue == 1)
                 {
                     // Only 0 and 1 are accepted; any other value, or a missing value, stops the
                     // run before any argument is read.
-                    proxyUse = (ret == 0) ? false : true;
+                    proxyUse = (settingValue == 0) ? false : true;
                     
                 }
                 else
@@ -287,23 +287,23 @@ namespace DrameVia
                     {
                         //プロキシーアドレスあり
                         proxyUseAddress = true;
-                        tenpStr = ConfigurationManager.AppSettings["Proxy_Port"];
+                        settingText = ConfigurationManager.AppSettings["Proxy_Port"];
                         // A missing or non-numeric port is ignored and leaves proxyport at 0
                         // without an error.
-                        if (int.TryParse(tenpStr, out ret))
+                        if (int.TryParse(settingText, out settingValue))
                         {
-                            proxyport = ret;
+                            proxyport = settingValue;
                         }
                     }
                     //プロキシー認証方式
-                    tenpStr = ConfigurationManager.AppSettings["Proxy_Authentication"];
-                    if (!int.TryParse(tenpStr, out ret))
+                    settingText = ConfigurationManager.AppSettings["Proxy_Authentication"];
+                    if (!int.TryParse(settingText, out settingValue))
                     {
                         throw new Exception("設定ファイルの[Proxy_Authentication]を正しく設定してください。");
                     }
-                    else if (ret == 1 || ret == 2 || ret == 3)
+                    else if (settingValue == 1 || settingValue == 2 || settingValue == 3)
                     {
-                        Proxyauth = ret;
+                        Proxyauth = settingValue;
                     }
                     else
                     {
@@ -318,29 +318,29 @@ namespace DrameVia
                         proxypass = ConfigurationManager.AppSettings["Proxy_Password"];
                     }
                 }
-                tenpStr = ConfigurationManager.AppSettings["RetryCount"];
+                settingText = ConfigurationManager.AppSettings["RetryCount"];
                 //失敗した処理を再試行する回数
-                if (!int.TryParse(tenpStr, out ret))
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryCount]を正しく設定してください。");
                 }
-                else if (ret >= 1 && ret <= 10)
+                else if (settingValue >= 1 && settingValue <= 10)
                 {
-                    count = ret;
+                    retryCount = settingValue;
                 }
                 else
                 {
                     throw new Exception("設定ファイルの[RetryCount]は、1～10の値を設定してください。");
                 }
-                tenpStr = ConfigurationManager.AppSettings["RetryInterval"];
+                settingText = ConfigurationManager.AppSettings["RetryInterval"];
                 //失敗した処理を再試行する間隔（ミリ秒）
-                if (!int.TryParse(tenpStr, out ret))
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryInterval]を正しく設定してください。");
                 }
-                else if (ret >= 1000 && ret <= 10000)
+                else if (settingValue >= 1000 && settingValue <= 10000)
                 {
-                    interval = ret;
+                    retryInterval = settingValue;
                 }
                 else
                 {
@@ -461,7 +461,7 @@ namespace DrameVia
                             // Defaults to 1, as for the setting, when the value is not a number.
                             if (!int.TryParse(authmode, out authType))
                             {
-                                authType = 1;
+                                authType = (int)HABOHS.HABDataService.MAINTE_AUTHTYPE.MAINTE_Basic;
                             }
                             break;
                         case @"-g":
@@ -503,11 +503,11 @@ namespace DrameVia
                 // catch below still has a usable log location when /L was empty or malformed.
                 CheckFile(FilePath, logpath);
 
-                if (authType == 1 && string.IsNullOrEmpty(Username))
+                if (authType == (int)HABOHS.HABDataService.MAINTE_AUTHTYPE.MAINTE_Basic && string.IsNullOrEmpty(Username))
                 {
                     throw new Exception("管理者ユーザー(/U)を指定してください。");
                 }
-                HABCSV = new HABAddressBookGroupCsvIo(url, Username, Password, logpath, authType, proxyUse, proxyUseAddress, proxy, proxyport, proxyname, proxypass, Proxyauth, count, interval, Type, groupName);
+                HABCSV = new HABAddressBookGroupCsvIo(url, Username, Password, logpath, authType, proxyUse, proxyUseAddress, proxy, proxyport, proxyname, proxypass, Proxyauth, retryCount, retryInterval, Type, groupName);
 
                 if (!IsImport)
                 {
