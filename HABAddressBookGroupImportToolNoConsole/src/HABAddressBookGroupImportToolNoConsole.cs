@@ -189,13 +189,13 @@ namespace DrameVia
                 logpath = ConfigurationManager.AppSettings["LogPath"];
                 string admin = string.Empty;
                 string apass = string.Empty;
-                int i = 0;
+                int settingValue = 0;
 
-                int apmodel;
+                int authType;
                 string auth = ConfigurationManager.AppSettings["Authentication"];
                 // If the Authentication setting is missing or not numeric, authentication mode 1
                 // is used. Mode 1 is the only mode that requires /U.
-                if (!int.TryParse(auth, out apmodel)) { apmodel = 1; }
+                if (!int.TryParse(auth, out authType)) { authType = (int)HABOHS.HABDataService.MAINTE_AUTHTYPE.MAINTE_Basic; }
 
                 // proxy
                 bool Proxy_Use = false;
@@ -218,15 +218,15 @@ namespace DrameVia
                 bool isUserExport = false;
 
                 //system
-                string str = ConfigurationManager.AppSettings["Proxy_Use"];
-                if (!int.TryParse(str, out i))
+                string settingText = ConfigurationManager.AppSettings["Proxy_Use"];
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[Proxy_Use]を正しく設定してください。");
                 }
                 // Only 0 and 1 are accepted; any other integer stops the run.
-                if (i == 0 || i == 1)
+                if (settingValue == 0 || settingValue == 1)
                 {
-                    Proxy_Use = i == 0 ? false : true;
+                    Proxy_Use = settingValue == 0 ? false : true;
                 }
                 else
                 {
@@ -242,21 +242,21 @@ namespace DrameVia
                     {
                         Proxy_Address_Use = true;
 
-                        str = ConfigurationManager.AppSettings["Proxy_Port"];
-                        if (int.TryParse(str, out i))
+                        settingText = ConfigurationManager.AppSettings["Proxy_Port"];
+                        if (int.TryParse(settingText, out settingValue))
                         {
-                            Proxy_Port = i;
+                            Proxy_Port = settingValue;
                         }
                     }
 
-                    str = ConfigurationManager.AppSettings["Proxy_Authentication"];
-                    if (!int.TryParse(str, out i))
+                    settingText = ConfigurationManager.AppSettings["Proxy_Authentication"];
+                    if (!int.TryParse(settingText, out settingValue))
                     {
                         throw new Exception("設定ファイルの[Proxy_Authentication]を正しく設定してください。");
                     }
-                    if (i == 1 || i == 2 || i == 3)
+                    if (settingValue == 1 || settingValue == 2 || settingValue == 3)
                     {
-                        Proxy_Authentication = i;
+                        Proxy_Authentication = settingValue;
                     }
                     else
                     {
@@ -272,31 +272,31 @@ namespace DrameVia
                     }
                 }
 
-                str = ConfigurationManager.AppSettings["RetryCount"];
-                if (!int.TryParse(str, out i))
+                settingText = ConfigurationManager.AppSettings["RetryCount"];
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryCount]を正しく設定してください。");
                 }
                 // RetryCount is accepted only from 1 to 10, and RetryInterval only from 1000 to
                 // 10000. Both limits are inclusive, and a value outside them ends the run before
                 // any argument is parsed.
-                if (i >= 1 && i <= 10)
+                if (settingValue >= 1 && settingValue <= 10)
                 {
-                    RetryCount = i;
+                    RetryCount = settingValue;
                 }
                 else
                 {
                     throw new Exception("設定ファイルの[RetryCount]は、1～10の値を設定してください。");
                 }
 
-                str = ConfigurationManager.AppSettings["RetryInterval"];
-                if (!int.TryParse(str, out i))
+                settingText = ConfigurationManager.AppSettings["RetryInterval"];
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryInterval]を正しく設定してください。");
                 }
-                if (i >= 1000 && i <= 10000)
+                if (settingValue >= 1000 && settingValue <= 10000)
                 {
-                    RetryInterval = i;
+                    RetryInterval = settingValue;
                 }
                 else
                 {
@@ -304,11 +304,11 @@ namespace DrameVia
                 }
 
                 //Argument
-                for (int count = 0; count < args.Length; count++)
+                for (int i = 0; i < args.Length; i++)
                 {
                     // Switches are matched without regard to case. Unknown tokens are skipped, and
                     // when a switch is repeated the later value replaces the earlier one.
-                    switch (args[count].ToLower())
+                    switch (args[i].ToLower())
                     {
                         case "-i":
                         case "/i":
@@ -334,9 +334,9 @@ namespace DrameVia
                         case "/f":
                             // A value switch at the end of the argument list takes an empty value,
                             // which the later checks report as not specified.
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                csvfile = argcheck(args[++count]);
+                                csvfile = argcheck(args[++i]);
                             }
                             else
                             {
@@ -345,9 +345,9 @@ namespace DrameVia
                             break;
                         case "-u":
                         case "/u":
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                admin = argcheck(args[++count]);
+                                admin = argcheck(args[++i]);
                             }
                             else
                             {
@@ -356,9 +356,9 @@ namespace DrameVia
                             break;
                         case "-p":
                         case "/p":
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                apass = argcheck(args[++count]);
+                                apass = argcheck(args[++i]);
                             }
                             else
                             {
@@ -367,9 +367,9 @@ namespace DrameVia
                             break;
                         case "-l":
                         case "/l":
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                logpath = argcheck(args[++count]);
+                                logpath = argcheck(args[++i]);
                             }
                             else
                             {
@@ -378,9 +378,9 @@ namespace DrameVia
                             break;
                         case "-s":
                         case "/s":
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                url = argcheck(args[++count]);
+                                url = argcheck(args[++i]);
                             }
                             else
                             {
@@ -389,22 +389,22 @@ namespace DrameVia
                             break;
                         case "-a":
                         case "/a":
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                auth = argcheck(args[++count]);
+                                auth = argcheck(args[++i]);
                             }
                             else
                             {
                                 auth = string.Empty;
                             }
                             // When /A does not parse, the default 1 is used.
-                            if (!int.TryParse(auth, out apmodel)) { apmodel = 1; }
+                            if (!int.TryParse(auth, out authType)) { authType = (int)HABOHS.HABDataService.MAINTE_AUTHTYPE.MAINTE_Basic; }
                             break;
                         case "-g":
                         case "/g":
-                            if (args.Length > count + 1)
+                            if (args.Length > i + 1)
                             {
-                                group = argcheck(args[++count]);
+                                group = argcheck(args[++i]);
                             }
                             else
                             {
@@ -434,12 +434,12 @@ namespace DrameVia
                 //CSVファイルパスをチェック
                 CheckFile(csvfile, logpath);
                 //認証モードが1の場合は、管理者ユーザーをチェック
-                if (apmodel == 1 && string.IsNullOrEmpty(admin))
+                if (authType == (int)HABOHS.HABDataService.MAINTE_AUTHTYPE.MAINTE_Basic && string.IsNullOrEmpty(admin))
                 {
                     throw new Exception("管理者ユーザー(/U)を指定してください。");
                 }
 
-                HABCSV = new HABAddressBookGroupCsvIo(url, admin, apass, logpath, apmodel, Proxy_Use, Proxy_Address_Use,
+                HABCSV = new HABAddressBookGroupCsvIo(url, admin, apass, logpath, authType, Proxy_Use, Proxy_Address_Use,
                     Proxy_Address, Proxy_Port, Proxy_UserName, Proxy_Password, Proxy_Authentication,
                     RetryCount, RetryInterval, typ, group);
 
@@ -465,9 +465,9 @@ namespace DrameVia
                         // ErrorCount rather than per-item results. A false from the enumerator (a
                         // request that failed after its retries) stops the loop at once and adds
                         // one failure to the counts from the last completed step.
-                        foreach (bool connect in HABCSV.CSVImportGroup())
+                        foreach (bool isSuccess in HABCSV.CSVImportGroup())
                         {
-                            if (!connect) { ErrorCount++; break; }
+                            if (!isSuccess) { ErrorCount++; break; }
                             // Cancellation only asks the service object to stop. The loop keeps
                             // running until the enumerator finishes, so counts still update after
                             // Ctrl+C.
@@ -486,11 +486,11 @@ namespace DrameVia
                         HABCSV.GetExportCountGroup();
                         // Export counts each yielded result here. A false counts as an error, and
                         // every item adds to TotalCount whether it passed or failed.
-                        foreach (bool num in HABCSV.CSVExportGroup(csvfile))
+                        foreach (bool isSuccess in HABCSV.CSVExportGroup(csvfile))
                         {
                             try
                             {
-                                if (num)
+                                if (isSuccess)
                                 {
                                     SucecssCount++;
                                 }
@@ -515,9 +515,9 @@ namespace DrameVia
                         HABCSV.AnalyzeCsvGroupUser(csvfile);
                         HABCSV.GetImportCountGroupUser();
                         HABCSV.ImportStart();
-                        foreach (bool connect in HABCSV.CSVImportGroupUser())
+                        foreach (bool isSuccess in HABCSV.CSVImportGroupUser())
                         {
-                            if (!connect) { ErrorCount++; break; }
+                            if (!isSuccess) { ErrorCount++; break; }
                             if (Cancelflg)
                             {
                                 HABCSV.ImportCancel();
@@ -531,11 +531,11 @@ namespace DrameVia
                         HABCSV.ExportStart();
                         HABCSV.GetExportDataGroupUser();
                         HABCSV.GetExportCountGroupUser();
-                        foreach (bool num in HABCSV.CSVExportGroupUser(csvfile))
+                        foreach (bool isSuccess in HABCSV.CSVExportGroupUser(csvfile))
                         {
                             try
                             {
-                                if (num)
+                                if (isSuccess)
                                 {
                                     SucecssCount++;
                                 }
