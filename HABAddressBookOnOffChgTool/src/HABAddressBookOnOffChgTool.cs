@@ -130,8 +130,8 @@ namespace DrameVia
             
             string uid = string.Empty;
             string pwd = string.Empty;
-            int i = 0;
-            int P_Allow = 0;
+            int settingValue = 0;
+            int onOffSwitchCount = 0;
 
             //ログ出力先
              logpath = System.Configuration.ConfigurationManager.AppSettings["LogPath"];
@@ -141,10 +141,10 @@ namespace DrameVia
                 #region 引数チェック
 
                 int authentication;
-                string w_Authentication = System.Configuration.ConfigurationManager.AppSettings["Authentication"];
+                string settingText = System.Configuration.ConfigurationManager.AppSettings["Authentication"];
 
                 // A missing or non-numeric Authentication setting falls back to 1 (forms sign-in).
-                if (!int.TryParse(w_Authentication, out authentication))
+                if (!int.TryParse(settingText, out authentication))
                 {
                     authentication = 1;
                 }
@@ -170,12 +170,12 @@ namespace DrameVia
                             TargetFlg = HABAddressBookOnOffChgTool.typOn;
                             // Each /N or /F adds one, so giving both, or one of them twice, is
                             // refused further down.
-                            P_Allow += 1;
+                            onOffSwitchCount += 1;
                             break;
                         case "-f":
                         case "/f":
                             TargetFlg = HABAddressBookOnOffChgTool.typOff;
-                            P_Allow += 1;
+                            onOffSwitchCount += 1;
                             break;
                         case "-u":
                         case "/u":
@@ -191,10 +191,10 @@ namespace DrameVia
                             break;
                         case "-a":
                         case "/a":
-                            w_Authentication = args[++cnt];
+                            settingText = args[++cnt];
                             // An unparsable /A value leaves authentication at 0, which the 1-or-2
                             // check below refuses.
-                            int.TryParse(w_Authentication, out authentication);
+                            int.TryParse(settingText, out authentication);
                             break;
                         case "-l":
                         case "/l":
@@ -216,7 +216,7 @@ namespace DrameVia
 
                 // This compares the raw text, so Windows sign-in needs exactly "2" to skip the
                 // user and password checks.
-                if (w_Authentication != "2")
+                if (settingText != "2")
                 {
                     if (uid == "")
                     {
@@ -240,7 +240,7 @@ namespace DrameVia
                     throw new Exception("ユーザIDを指定してください。");
                 }
 
-                if (P_Allow >= 2)
+                if (onOffSwitchCount >= 2)
                 {
                     throw new Exception("公開(/N)と非公開(/F)が両方指定されています。");
                 }
@@ -270,16 +270,16 @@ namespace DrameVia
                 int appProxyauthtype = 2;
 
                 // プロキシ使用有無(0：使用しない 1：使用する)
-                w_Authentication = System.Configuration.ConfigurationManager.AppSettings["Proxy_Use"];
-                if (!int.TryParse(w_Authentication, out i))
+                settingText = System.Configuration.ConfigurationManager.AppSettings["Proxy_Use"];
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[Proxy_Use]を正しく設定してください。");
                 }
                 // Only 0 or 1 is accepted; any other number stops the run rather than picking a
                 // default.
-                if (i == 0 || i == 1)
+                if (settingValue == 0 || settingValue == 1)
                 {
-                    appProxyuse = (i == 0) ? false : true;
+                    appProxyuse = (settingValue == 0) ? false : true;
                 }
                 else
                 {
@@ -298,21 +298,21 @@ namespace DrameVia
                     {
                         appProxyManual = true;
                         // プロキシポート番号
-                        w_Authentication = System.Configuration.ConfigurationManager.AppSettings["Proxy_Port"];
-                        if (int.TryParse(w_Authentication, out i))
+                        settingText = System.Configuration.ConfigurationManager.AppSettings["Proxy_Port"];
+                        if (int.TryParse(settingText, out settingValue))
                         {
-                            appProxyport = i;
+                            appProxyport = settingValue;
                         }
                     }
                     // プロキシ認証方法(1：匿名認証, 2：ユーザー認証_デフォルト, 3：ユーザー認証(ID/PWD入力))
-                    w_Authentication = System.Configuration.ConfigurationManager.AppSettings["Proxy_Authentication"];
-                    if (!int.TryParse(w_Authentication, out i))
+                    settingText = System.Configuration.ConfigurationManager.AppSettings["Proxy_Authentication"];
+                    if (!int.TryParse(settingText, out settingValue))
                     {
                         throw new Exception("設定ファイルの[Proxy_Authentication]を正しく設定してください。");
                     }
-                    if (i == 1 || i == 2 || i == 3)
+                    if (settingValue == 1 || settingValue == 2 || settingValue == 3)
                     {
-                        appProxyauthtype = i;
+                        appProxyauthtype = settingValue;
                     }
                     else
                     {
@@ -331,18 +331,18 @@ namespace DrameVia
                 }
 
                 int retryCount;
-                w_Authentication = System.Configuration.ConfigurationManager.AppSettings["RetryCount"];
+                settingText = System.Configuration.ConfigurationManager.AppSettings["RetryCount"];
 
-                if (!int.TryParse(w_Authentication, out i))
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryCount]を正しく設定してください。");
                 }
 
                 // Both retry settings must be in range even before the first call; e.g.
                 // RetryCount=0 or RetryInterval=500 stops the run.
-                if (i >= 1 && i <= 10)
+                if (settingValue >= 1 && settingValue <= 10)
                 {
-                    retryCount = i;
+                    retryCount = settingValue;
                 }
                 else
                 {
@@ -350,16 +350,16 @@ namespace DrameVia
                 }
 
                 int retryInterval;
-                w_Authentication = System.Configuration.ConfigurationManager.AppSettings["RetryInterval"];
+                settingText = System.Configuration.ConfigurationManager.AppSettings["RetryInterval"];
 
-                if (!int.TryParse(w_Authentication, out i))
+                if (!int.TryParse(settingText, out settingValue))
                 {
                     throw new Exception("設定ファイルの[RetryInterval]を正しく設定してください。");
                 }
 
-                if (i >= 1000 && i <= 10000)
+                if (settingValue >= 1000 && settingValue <= 10000)
                 {
-                    retryInterval = i;
+                    retryInterval = settingValue;
                 }
                 else
                 {
@@ -371,7 +371,7 @@ namespace DrameVia
                #region オンライン連携DB
                 Console.WriteLine("指定したアドレス帳を" + (isOn == true ? "公開" : "非公開") + "にします。");
 
-                string OnlinePassword = string.Empty;
+                string cookie = string.Empty;
 
                 // Both data-service clients receive the same auth and proxy settings; each uses
                 // its own .svc endpoint under the same base URL.
@@ -438,10 +438,10 @@ namespace DrameVia
                     }
                     // The session cookie from sign-in goes to both query clients so they run as
                     // the same session.
-                    OnlinePassword = DbSetApi.Cookie;
+                    cookie = DbSetApi.Cookie;
                     // data部品構築時にCookieを設定
-                    this.DbGetApi.Cookie = OnlinePassword;
-                    this.CommonDBApi.Cookie = OnlinePassword;
+                    this.DbGetApi.Cookie = cookie;
+                    this.CommonDBApi.Cookie = cookie;
 
                 }
 
@@ -495,7 +495,7 @@ namespace DrameVia
                 #endregion
 
 
-                AppCookie = OnlinePassword;
+                AppCookie = cookie;
                 RetryCount = retryCount;
 
 
@@ -522,8 +522,7 @@ namespace DrameVia
 
                 Console.WriteLine("指定したアドレス帳の公開設定を" + (isOn == true ? "公開" : "非公開") + "に切り替えました。");
 
-                string strMessage = "指定したアドレス帳の公開設定を" + (isOn == true ? "公開" : "非公開") + "に切り替えました。アドレス帳コード:" + addresscode;
-                CSVLog.LogOutput(strMessage);
+                CSVLog.LogOutput("指定したアドレス帳の公開設定を" + (isOn == true ? "公開" : "非公開") + "に切り替えました。アドレス帳コード:" + addresscode);
                
                 #endregion
                 // Exit code 0 only after the change call returns; every failure ends up in the
