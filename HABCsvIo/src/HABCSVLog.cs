@@ -69,8 +69,8 @@ namespace DrameVia
       }
 
       File.AppendAllText(LogFile, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "\t" + LogMessage + "\r\n", Encoding.GetEncoding("shift_jis"));
-      // Prefers the inner exception's message when there is one, but line 72 still writes the
-      // outer exception's stack trace.
+      // Prefers the inner exception's message when there is one, but the stack trace written
+      // below is still the outer exception's.
       File.AppendAllText(LogFile, "Exception Message：\t" + (ex.InnerException != null ? ex.InnerException.Message : ex.Message) + "\r\n", Encoding.GetEncoding("shift_jis"));
       File.AppendAllText(LogFile, "StackTrace：\r\n", Encoding.GetEncoding("shift_jis"));
       // StackTrace is null for an exception that was never thrown, which leaves only the line
