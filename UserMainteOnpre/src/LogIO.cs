@@ -39,7 +39,7 @@ namespace DrameVia
         {
             // logpath must include a directory. Otherwise LogFilePath ends up empty and
             // CreateDirectory throws.
-            LogFilePath = Path.GetDirectoryName(@logpath);
+            LogFilePath = Path.GetDirectoryName(logpath);
 
             LogFile = logpath;
         }
@@ -52,7 +52,7 @@ namespace DrameVia
         public LogIO()
         {
             // The constant starts with a backslash, so plain concatenation yields
-            // "<AppData>\FENSAREX.HierarchicalAddressBookMaintenanceTool".
+            // "<AppData>\BBS.HierarchicalAddressBookMaintenanceTool".
             LogFilePath = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + DEFAULT_CONFIG_DIRECTORY;
 
             LogFile = LogFilePath + @"\" + DEFAULT_CONFIG_FILE;

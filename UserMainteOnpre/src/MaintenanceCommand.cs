@@ -217,13 +217,11 @@ namespace DrameVia
 
 			foreach (string userid in userIds)
 			{
-				bool current = false;
-
 				tbl.BELLERELApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, 
                     _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType,
 				this.ProxyUserName, this.ProxyPassword,this.ProxyDomain);
 
-				result = tbl.BELLERELApp.UsersSetEnable(userid, this.tbl.habusers.Where(u => u.UserId == userid).Select(s => current = !s.Enabled).SingleOrDefault());
+				result = tbl.BELLERELApp.UsersSetEnable(userid, this.tbl.habusers.Where(u => u.UserId == userid).Select(s => !s.Enabled).SingleOrDefault());
 				if (!result)
 					break;
 				this.tbl.habusers = this.tbl.GetUsers();

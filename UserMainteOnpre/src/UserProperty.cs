@@ -40,7 +40,7 @@ namespace DrameVia
 			this.Password = string.Empty;
 			this.PasswordSha2 = string.Empty;
 			this.IsAdmin = false;
-			this.AuthType = (short)3;
+			this.AuthType = 3;
 			this.ExpDate = DateTime.Parse("2099/12/31");
 			this.Enabled = true;
 			this.CreatedDate = DateTime.Now;
@@ -57,7 +57,7 @@ namespace DrameVia
 			this.Password = string.Empty;
 			this.PasswordSha2 = string.Empty;
 			this.IsAdmin = false;
-			this.AuthType = (short)3;
+			this.AuthType = 3;
 			this.ExpDate = DateTime.Parse("2099/12/31");
 			this.Enabled = true;
 			this.CreatedDate = DateTime.Now;
@@ -150,8 +150,7 @@ namespace DrameVia
 
 		public static string GetExpirationDate(DateTime date,string customformat)
 		{
-			DateTime temp = date;
-			return temp.ToString(customformat);
+			return date.ToString(customformat);
 		}
         /// <summary>
         /// 認証方式（数値）取得
@@ -160,9 +159,6 @@ namespace DrameVia
         /// <returns></returns>
         public static short GetAuthType(string authType)
 		{
-			int type;
-			int.TryParse(authType.ToString(), out type);
-
 			switch (authType)
 			{
 				case "フォーム認証":

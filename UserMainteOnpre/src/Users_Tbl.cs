@@ -71,7 +71,7 @@ namespace DrameVia
             DomainTable.Columns.Add(new DataColumn("Name", typeof(string)));
             DomainTable.Columns.Add(new DataColumn("value", typeof(string)));
 
-            foreach (var domainName in _Context.CreateQuery<FederationAuthenticationWithoutSaml>("/GetDomainNameSV").AddQueryOption("serviceType", "'" + 0 + "'").AddQueryOption("isMaintenance", "'" + 1 + "'").ToList())
+            foreach (var domainName in _Context.CreateQuery<FederationAuthenticationWithoutSaml>("/GetDomainNameSV").AddQueryOption("serviceType", "'0'").AddQueryOption("isMaintenance", "'1'").ToList())
             {
                 DomainTable.Rows.Add(domainName.AccountFQDNDomain, domainName.AccountFQDNDomain);
             }
@@ -86,7 +86,7 @@ namespace DrameVia
         /// <returns>ユーザー情報</returns>
         public List<Users> GetUsers()
 		{
-			return this._Context.CreateQuery<Users>("/GetAllUsersV422").AddQueryOption("serviceType", "'" + 0 + "'").AddQueryOption("isMaintenance", "'" + 1 + "'").ToList();
+			return this._Context.CreateQuery<Users>("/GetAllUsersV422").AddQueryOption("serviceType", "'0'").AddQueryOption("isMaintenance", "'1'").ToList();
 		}
 
 		/// <summary>
@@ -96,7 +96,7 @@ namespace DrameVia
 		/// <returns>ユーザーの詳細情報</returns>
 		public Users GetUser(string userId)
 		{
-			return this._Context.CreateQuery<Users>("/GetAllUsersV422").AddQueryOption("serviceType", "'" + 0 + "'").AddQueryOption("isMaintenance", "'" + 1 + "'").Where(u => u.UserId == userId).SingleOrDefault();
+			return this._Context.CreateQuery<Users>("/GetAllUsersV422").AddQueryOption("serviceType", "'0'").AddQueryOption("isMaintenance", "'1'").Where(u => u.UserId == userId).SingleOrDefault();
 		}
         #endregion
 
