@@ -217,9 +217,9 @@ namespace DrameVia
 
             try
             {
-                foreach (bool _result in HABCSV.CSVImport())
+                foreach (bool result in HABCSV.CSVImport())
                 {
-                    if (_result) SuccessCount++; else FailedCount++;
+                    if (result) SuccessCount++; else FailedCount++;
                     // Invoke blocks the worker until the UI has updated, so a displayed line
                     // always trails the count by no more than one record.
                     this.Invoke(_pdlg);
@@ -292,9 +292,9 @@ namespace DrameVia
             try
             {
                 
-                foreach (bool _result in HABCSV.CSVExport(ExportFile))
+                foreach (bool result in HABCSV.CSVExport(ExportFile))
                 {
-                    if (_result) SuccessCount++; else FailedCount++;
+                    if (result) SuccessCount++; else FailedCount++;
                     this.Invoke(_pdlg);
                 }
             }

@@ -63,8 +63,7 @@ namespace DrameVia
         /// <param name="e"></param>
         private void ModifyUserForm_Load(object sender, EventArgs e)
         {
-            // Centres on the primary screen's working area; e.g. height 1040 and form height 271
-            // give Top 384.
+            // Centres on the primary screen's working area.
             this.Top = (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
             this.Left = (Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
 

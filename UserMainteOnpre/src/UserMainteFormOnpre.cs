@@ -633,9 +633,9 @@ namespace DrameVia
             // matches, the whole removal is cancelled and nothing is removed. The match uses ==,
             // so it is an exact, case-sensitive comparison with the constructor's username
             // argument.
-            foreach (string modifyUser in SelectedUserIds)
+            foreach (string id in SelectedUserIds)
             {
-                if (loginUserName == modifyUser)
+                if (loginUserName == id)
                 {
                     MessageBox.Show(LogMsg006, "ユーザーメンテナンス", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
