@@ -86,7 +86,7 @@ namespace DrameVia
         {
             // ユーザー情報を追加
             tbl.HABApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, "", "", "");
-            tbl.HABApp.SetCookie(tbl.CookieMethod);
+            tbl.HABApp.SetCookie(tbl.Cookie);
             var insertResult = tbl.HABApp.InsertUsers(value.UserId, EncryptPassword(value.Password), EncryptPasswordSha2(value.Password), value.IsAdmin, value.AuthType, value.ExpDate, value.Enabled);
             if (insertResult)
             {
@@ -105,7 +105,7 @@ namespace DrameVia
         {
             // ユーザー情報を更新
             tbl.HABApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, "", "", "");
-            tbl.HABApp.SetCookie(tbl.CookieMethod);
+            tbl.HABApp.SetCookie(tbl.Cookie);
             var updateResult = tbl.HABApp.UpdateUsers(value.UserId, value.Password, value.PasswordSha2, value.IsAdmin, value.AuthType, value.ExpDate, value.Enabled);
             if (updateResult)
             {
@@ -127,7 +127,7 @@ namespace DrameVia
             foreach (string userId in userIds)
             {
                 tbl.HABApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, "", "", "");
-                tbl.HABApp.SetCookie(tbl.CookieMethod);
+                tbl.HABApp.SetCookie(tbl.Cookie);
                 deleteResult = tbl.HABApp.DeleteUsers(userId);
                 if (!deleteResult)
                 {
@@ -152,7 +152,7 @@ namespace DrameVia
             foreach (string userId in userIds)
             {
                 tbl.HABApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, "", "", "");
-                tbl.HABApp.SetCookie(tbl.CookieMethod);
+                tbl.HABApp.SetCookie(tbl.Cookie);
                 resetResult = tbl.HABApp.UsersPasswordReset(userId, EncryptPassword(password), EncryptPasswordSha2(password));
                 if (!resetResult)
                 {
@@ -175,11 +175,10 @@ namespace DrameVia
 
             foreach (string userId in userIds)
             {
-                bool current = false;
                 // ロックアウト解除処理
                 tbl.HABApp = new HabOnlineMainteApp(tbl.ServiceURL, _config.AuthenticationType, _config.ProxyUse, _config.ProxyManual, _config.ProxyAddress, _config.ProxyPort, _config.ProxyUID, _config.ProxyPWD, _config.ProxyCredentialType, "", "", "");
-                tbl.HABApp.SetCookie(tbl.CookieMethod);
-                lockoutResult = tbl.HABApp.UsersSetEnable(userId, tbl.habusers.Where(u => u.UserId == userId).Select(u => current = !u.Enabled).SingleOrDefault());
+                tbl.HABApp.SetCookie(tbl.Cookie);
+                lockoutResult = tbl.HABApp.UsersSetEnable(userId, tbl.habusers.Where(u => u.UserId == userId).Select(u => !u.Enabled).SingleOrDefault());
                 if (!lockoutResult)
                 {
                     break;

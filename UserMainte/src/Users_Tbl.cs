@@ -13,7 +13,7 @@ namespace DrameVia
     {
         public HabOnlineMainteApp HABApp;
         private MgmtEntities _Context;
-        public string CookieMethod;
+        public string Cookie;
 
         public string ServiceURL;
 
@@ -46,7 +46,7 @@ namespace DrameVia
 
             habusers = GetUsers();
             HABApp = new HabOnlineMainteApp(url + "/habdatamainteservice.svc", configuration.AuthenticationType, configuration.ProxyUse, configuration.ProxyManual, configuration.ProxyAddress, configuration.ProxyPort, configuration.ProxyUID, configuration.ProxyPWD, configuration.ProxyCredentialType, "", "", "");
-            CookieMethod = configuration.Cookie;
+            Cookie = configuration.Cookie;
             HABApp.SetCookie(configuration.Cookie);
             ServiceURL = url + "/habdatamainteservice.svc";
             DomainTable = new DataTable();
