@@ -83,8 +83,7 @@ namespace DrameVia
             cmb_domain.DisplayMember = "Name";
             cmb_domain.ValueMember = "Value";
 
-            // This centres the form in the primary screen's working area: a 362-pixel form on a
-            // 1040-pixel area gets Top = 339.
+            // This centres the form in the primary screen's working area.
             this.Top = (Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2;
             this.Left = (Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2;
         }

@@ -174,9 +174,9 @@ namespace DrameVia
 
             try
             {
-                foreach (bool bol in HABCSV.CSVImport())
+                foreach (bool result in HABCSV.CSVImport())
                 {
-                    if (bol)
+                    if (result)
                         SuccessCount = SuccessCount + 1;
                     else
                         FailedCount = FailedCount + 1;
@@ -247,9 +247,9 @@ namespace DrameVia
 
             try
             {
-                foreach (bool bol in HABCSV.CSVExport(file))
+                foreach (bool result in HABCSV.CSVExport(file))
                 {
-                    if (bol)
+                    if (result)
                         SuccessCount = SuccessCount + 1;
                     else
                         FailedCount = FailedCount + 1;
@@ -330,14 +330,14 @@ namespace DrameVia
             if (_IsImport)
             {
                 openFileDialog1.FileName = "";
-                _ = openFileDialog1.ShowDialog();
+                openFileDialog1.ShowDialog();
             }
             else
             {
                 // The default name carries a timestamp to the minute, for example
                 // UserExport202401011230 with .csv added by DefaultExt.
                 saveFileDialog1.FileName = "UserExport" + DateTime.Now.ToString("yyyyMMddHHmm");
-                _ = saveFileDialog1.ShowDialog();
+                saveFileDialog1.ShowDialog();
             }
         }
 
@@ -358,14 +358,14 @@ namespace DrameVia
                 return;
             }
 
-            int num = HABCSV.GetImportCount();
-            if (num < 1)
+            int count = HABCSV.GetImportCount();
+            if (count < 1)
             {
                 MessageBox.Show(InfoMsg003, Properties.Resources.LogWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
-            Txt_Detail.Text = "対象データ：" + num + "件";
+            Txt_Detail.Text = "対象データ：" + count + "件";
         }
 
         private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
