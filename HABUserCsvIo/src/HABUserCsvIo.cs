@@ -166,10 +166,8 @@ namespace DrameVia
         /// </summary>
         public HABUserCsvIo()
         {
-            string _cookie = string.Empty;
             var manager = new HabConfigrationManager();
             _config = manager.LoadClientConfigration();
-            _cookie = _config.Cookie;
             DbGetApi = new MgmtEntities(new Uri(_config.ServiceUrl + @"/OnlineManagementService.svc"))
             {
                 MergeOption = MergeOption.OverwriteChanges,
@@ -192,7 +190,7 @@ namespace DrameVia
             this.CSVLog = new HABCSVLog();
             AppServiceURL = _config.ServiceUrl + @"/HABDataMainteService.svc";
             AuthenticationType = _config.AuthenticationType;
-            AppCookie = _cookie;
+            AppCookie = _config.Cookie;
             AppUserName = String.Empty;
             AppPassword = String.Empty;
             AppDomainName = String.Empty;
@@ -315,54 +313,54 @@ namespace DrameVia
                     }
                     else
                     {
-                        CSVRecord strMailaddress = new CSVRecord();
-                        strMailaddress.Index = index;
+                        CSVRecord record = new CSVRecord();
+                        record.Index = index;
                         if (strOpe == OPERATE_INSERT || strOpe == OPERATE_UPDATE || strOpe == OPERATE_DELETE)
                         {
-                            strMailaddress.Operator = strOpe;
-                            strMailaddress.UserId = cols[1];
+                            record.Operator = strOpe;
+                            record.UserId = cols[1];
                             if (cols[2].Trim().Length > 0)
                             {
-                                strMailaddress.Password = EncryptPassword(cols[2]);
-                                strMailaddress.PasswordSha2 = EncryptPasswordSha2(cols[2]);
+                                record.Password = EncryptPassword(cols[2]);
+                                record.PasswordSha2 = EncryptPasswordSha2(cols[2]);
                             }
                             else
                             {
-                                strMailaddress.Password = String.Empty;
-                                strMailaddress.PasswordSha2 = String.Empty;
+                                record.Password = String.Empty;
+                                record.PasswordSha2 = String.Empty;
                             }
                             if (cols[3].Trim().Length == 0)
                             {
-                                strMailaddress.IsAdmin = "0";
+                                record.IsAdmin = "0";
                             }
                             else
                             {
-                                strMailaddress.IsAdmin = cols[3].Trim();
+                                record.IsAdmin = cols[3].Trim();
                             }
                             if (cols[4].Trim().Length == 0)
                             {
-                                strMailaddress.AuthenticationType = "1";
+                                record.AuthenticationType = "1";
                             }
                             else
                             {
-                                strMailaddress.AuthenticationType = cols[4].Trim();
+                                record.AuthenticationType = cols[4].Trim();
                             }
-                            strMailaddress.ExpirationDate = cols[5];
+                            record.ExpirationDate = cols[5];
                             if (cols[6].Trim().Length == 0)
                             {
-                                strMailaddress.Enabled = "1";
+                                record.Enabled = "1";
                             }
                             else
                             {
-                                strMailaddress.Enabled = cols[6].Trim();
+                                record.Enabled = cols[6].Trim();
                             }
                         }
                         else
                         {
-                            strMailaddress.Operator = OPERATE_OTHERS;
+                            record.Operator = OPERATE_OTHERS;
                         }
 
-                        ListImportCSV.Add(strMailaddress);
+                        ListImportCSV.Add(record);
                     }
                 }
             }
@@ -513,13 +511,13 @@ namespace DrameVia
                 return false;
             }
             //ドメイン名チェック
-            string[] wk = csv.UserId.Split('@');
-            if (wk.Length != 2)
+            string[] userIdParts = csv.UserId.Split('@');
+            if (userIdParts.Length != 2)
             {
                 message = ANALYZE_ERR12;
                 return false;
             }
-            short ret = GetDomainName(wk[1]);
+            short ret = GetDomainName(userIdParts[1]);
             if (ret == 0)
             {
                 message = "UserIdに指定された電子メールアドレスのドメイン名が登録されていません。";
@@ -733,7 +731,6 @@ namespace DrameVia
                 {
                     return 0;
                 }
-                list.First();
 
                 return 1;
 
@@ -752,10 +749,10 @@ namespace DrameVia
         /// <returns>変換後文字列</returns>
         private string EncryptPassword(string str)
         {
-            using (var md5 = new SHA1CryptoServiceProvider())
+            using (var sha1 = new SHA1CryptoServiceProvider())
             {
-                md5.ComputeHash(Encoding.UTF8.GetBytes(str));
-                return Convert.ToBase64String(md5.Hash);
+                sha1.ComputeHash(Encoding.UTF8.GetBytes(str));
+                return Convert.ToBase64String(sha1.Hash);
             }
         }
         /// <summary>
@@ -765,10 +762,10 @@ namespace DrameVia
         /// <returns>変換後文字列</returns>
         private string EncryptPasswordSha2(string str)
         {
-            using (var md5 = new SHA256CryptoServiceProvider())
+            using (var sha256 = new SHA256CryptoServiceProvider())
             {
-                md5.ComputeHash(Encoding.UTF8.GetBytes(str));
-                return Convert.ToBase64String(md5.Hash);
+                sha256.ComputeHash(Encoding.UTF8.GetBytes(str));
+                return Convert.ToBase64String(sha256.Hash);
             }
         }
 
@@ -794,7 +791,7 @@ namespace DrameVia
                 //全件取得
                 foreach (Users result in list)
                 {
-                    CSVRecord wrk = new CSVRecord
+                    CSVRecord record = new CSVRecord
                     {
                         Operator = OPERATE_UPDATE,
                         UserId = result.UserId,
@@ -805,7 +802,7 @@ namespace DrameVia
                         Enabled = result.Enabled ? "1" : "0"
                     };
 
-                    this.ListExportCSV.Add(wrk);
+                    this.ListExportCSV.Add(record);
                 }
                 //ログ出力
                 CSVLog.LogOutput(ANALYZE_EXP03);

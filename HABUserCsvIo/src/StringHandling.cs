@@ -25,8 +25,7 @@ namespace DrameVia
         /// <returns>変更文字列</returns>
         public static string TakeDblQuote(string str)
         {
-            str = "\"" + str.Replace("\"", "\"\"") + "\"";
-            return str;
+            return "\"" + str.Replace("\"", "\"\"") + "\"";
         }
     }
 }
