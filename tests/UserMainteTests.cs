@@ -169,7 +169,7 @@ namespace HAB.Tests
 
             io = Activator.CreateInstance(csvIo);
             Call(io, "GetExportData");
-            Assert.Equal(5, Call(io, "GetUsrtsCount"));
+            Assert.Equal(5, Call(io, "GetUsersCount"));
             Assert.Equal(5, ((IEnumerable<bool>)Call(io, "CSVExport", csv)).Count(ok => ok));
             string[] lines = File.ReadAllLines(csv, Encoding.Unicode);
             Assert.Equal("Operator,UserId,Password,IsAdmin,AuthenticationType,ExpirationDate,Enabled", lines[0]);

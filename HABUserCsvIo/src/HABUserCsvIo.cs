@@ -876,7 +876,7 @@ namespace DrameVia
         /// ユーザトアルの件数を取得する。
         /// </summary>
         /// <returns>件数</returns>
-        public int GetUsrtsCount()
+        public int GetUsersCount()
         {
             return ListUsersCount;
         }

@@ -81,7 +81,7 @@ namespace DrameVia
                     return;
                 }
 
-                Txt_Detail.Text = "ユーザーデータ：" + HABCSV.GetUsrtsCount() + "件" + "\r\n";
+                Txt_Detail.Text = "ユーザーデータ：" + HABCSV.GetUsersCount() + "件" + "\r\n";
             }
         }
 
