@@ -35,8 +35,7 @@ namespace DrameVia
 
         /// <summary>
         /// The Ctrl+C handler is attached here and never detached, so it stays active for the whole
-        /// run. It does not set e.Cancel, so the process is still terminated by default; the flag
-        /// only matters if the handler runs before that happens.
+        /// run.
         /// </summary>
         private HABImpExPTool()
         {
@@ -117,8 +116,8 @@ namespace DrameVia
                 }
             }
 
-            // Every failure in this method resets logpath to the configured value before throwing,
-            // so Run's catch writes the error to the configured log instead of the rejected path.
+            // Every failure of the log path checks below resets logpath to the configured value before
+            // throwing, so Run's catch writes the error to the configured log instead of the rejected path.
             if (string.IsNullOrEmpty(log))
             {
                 logpath = ConfigurationManager.AppSettings["LogPath"];
@@ -333,7 +332,7 @@ namespace DrameVia
                 {
                     throw new Exception("設定ファイルの[RetryInterval]を正しく設定してください。");
                 }
-                // The interval must be 1000 to 10000, for example 3000.
+                // The interval must be 1000 to 10000.
                 if (number >= 1000 && number <= 10000)
                 {
                     retryinterval = number;
@@ -452,8 +451,8 @@ namespace DrameVia
                     throw new Exception("インポート(/I)、エクスポート(/E)、ユーザーインポート（/UI）、ユーザーエクスポート（/UE）、アドレス帳内全件削除（/DROP）は、同時に指定しないでください。");
                 }
 
-                // DROP counts as an import so CheckFile follows the import branch and the start
-                // message reads "import".
+                // DROP counts as an import too, although CheckFile skips the file checks for it and
+                // it prints its own start and end messages.
                 IsImport = (mode == typAddressImport || mode == typUserImport || mode == typDrop) ? true : false;
                 // Must follow mode validation, since CheckFile's file checks depend on the mode.
                 CheckFile(file, logpath, mode);
