@@ -18,9 +18,9 @@ namespace DrameVia
             this.LblUserId = new System.Windows.Forms.Label();
             this.TxtUserId = new System.Windows.Forms.TextBox();
             this.TxtLastModified = new System.Windows.Forms.TextBox();
-            this.LblPasswordConfirm = new System.Windows.Forms.Label();
+            this.LblLastModified = new System.Windows.Forms.Label();
             this.TxtCreatedDate = new System.Windows.Forms.TextBox();
-            this.LblPassword = new System.Windows.Forms.Label();
+            this.LblCreatedDate = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // BtnCancel
@@ -130,14 +130,14 @@ namespace DrameVia
             this.TxtLastModified.Size = new System.Drawing.Size(200, 19);
             this.TxtLastModified.TabIndex = 13;
             // 
-            // LblPasswordConfirm
+            // LblLastModified
             // 
-            this.LblPasswordConfirm.AutoSize = true;
-            this.LblPasswordConfirm.Location = new System.Drawing.Point(24, 264);
-            this.LblPasswordConfirm.Name = "LblPasswordConfirm";
-            this.LblPasswordConfirm.Size = new System.Drawing.Size(41, 12);
-            this.LblPasswordConfirm.TabIndex = 12;
-            this.LblPasswordConfirm.Text = "更新日";
+            this.LblLastModified.AutoSize = true;
+            this.LblLastModified.Location = new System.Drawing.Point(24, 264);
+            this.LblLastModified.Name = "LblLastModified";
+            this.LblLastModified.Size = new System.Drawing.Size(41, 12);
+            this.LblLastModified.TabIndex = 12;
+            this.LblLastModified.Text = "更新日";
             // 
             // TxtCreatedDate
             // 
@@ -148,14 +148,14 @@ namespace DrameVia
             this.TxtCreatedDate.Size = new System.Drawing.Size(200, 19);
             this.TxtCreatedDate.TabIndex = 11;
             // 
-            // LblPassword
+            // LblCreatedDate
             // 
-            this.LblPassword.AutoSize = true;
-            this.LblPassword.Location = new System.Drawing.Point(24, 216);
-            this.LblPassword.Name = "LblPassword";
-            this.LblPassword.Size = new System.Drawing.Size(41, 12);
-            this.LblPassword.TabIndex = 10;
-            this.LblPassword.Text = "登録日";
+            this.LblCreatedDate.AutoSize = true;
+            this.LblCreatedDate.Location = new System.Drawing.Point(24, 216);
+            this.LblCreatedDate.Name = "LblCreatedDate";
+            this.LblCreatedDate.Size = new System.Drawing.Size(41, 12);
+            this.LblCreatedDate.TabIndex = 10;
+            this.LblCreatedDate.Text = "登録日";
             // 
             // ModifyUserForm
             // 
@@ -165,9 +165,9 @@ namespace DrameVia
             this.CancelButton = this.BtnCancel;
             this.ClientSize = new System.Drawing.Size(276, 353);
             this.Controls.Add(this.TxtLastModified);
-            this.Controls.Add(this.LblPasswordConfirm);
+            this.Controls.Add(this.LblLastModified);
             this.Controls.Add(this.TxtCreatedDate);
-            this.Controls.Add(this.LblPassword);
+            this.Controls.Add(this.LblCreatedDate);
             this.Controls.Add(this.TxtUserId);
             this.Controls.Add(this.BtnCancel);
             this.Controls.Add(this.BtnOk);
@@ -203,8 +203,8 @@ namespace DrameVia
         private System.Windows.Forms.Label LblUserId;
         private System.Windows.Forms.TextBox TxtUserId;
         private System.Windows.Forms.TextBox TxtLastModified;
-        private System.Windows.Forms.Label LblPasswordConfirm;
+        private System.Windows.Forms.Label LblLastModified;
         private System.Windows.Forms.TextBox TxtCreatedDate;
-        private System.Windows.Forms.Label LblPassword;
+        private System.Windows.Forms.Label LblCreatedDate;
     }
 }

@@ -40,9 +40,9 @@ namespace DrameVia
             this.LblUserId = new Label();
             this.TxtUserId = new TextBox();
             this.TxtLastModified = new TextBox();
-            this.LblPasswordConfirm = new Label();
+            this.LblLastModified = new Label();
             this.TxtCreatedDate = new TextBox();
-            this.LblPassword = new Label();
+            this.LblCreatedDate = new Label();
             this.SuspendLayout();
             // 
             // BtnCancel
@@ -101,14 +101,14 @@ namespace DrameVia
             this.TxtLastModified.Size = new System.Drawing.Size(200, 19);
             this.TxtLastModified.TabIndex = 13;
             // 
-            // LblPasswordConfirm
+            // LblLastModified
             // 
-            this.LblPasswordConfirm.AutoSize = true;
-            this.LblPasswordConfirm.Location = new System.Drawing.Point(24, 138);
-            this.LblPasswordConfirm.Name = "LblPasswordConfirm";
-            this.LblPasswordConfirm.Size = new System.Drawing.Size(41, 12);
-            this.LblPasswordConfirm.TabIndex = 12;
-            this.LblPasswordConfirm.Text = "更新日";
+            this.LblLastModified.AutoSize = true;
+            this.LblLastModified.Location = new System.Drawing.Point(24, 138);
+            this.LblLastModified.Name = "LblLastModified";
+            this.LblLastModified.Size = new System.Drawing.Size(41, 12);
+            this.LblLastModified.TabIndex = 12;
+            this.LblLastModified.Text = "更新日";
             // 
             // TxtCreatedDate
             // 
@@ -119,14 +119,14 @@ namespace DrameVia
             this.TxtCreatedDate.Size = new System.Drawing.Size(200, 19);
             this.TxtCreatedDate.TabIndex = 11;
             // 
-            // LblPassword
+            // LblCreatedDate
             // 
-            this.LblPassword.AutoSize = true;
-            this.LblPassword.Location = new System.Drawing.Point(24, 90);
-            this.LblPassword.Name = "LblPassword";
-            this.LblPassword.Size = new System.Drawing.Size(41, 12);
-            this.LblPassword.TabIndex = 10;
-            this.LblPassword.Text = "登録日";
+            this.LblCreatedDate.AutoSize = true;
+            this.LblCreatedDate.Location = new System.Drawing.Point(24, 90);
+            this.LblCreatedDate.Name = "LblCreatedDate";
+            this.LblCreatedDate.Size = new System.Drawing.Size(41, 12);
+            this.LblCreatedDate.TabIndex = 10;
+            this.LblCreatedDate.Text = "登録日";
             // 
             // ModifyUserForm
             // 
@@ -136,9 +136,9 @@ namespace DrameVia
             this.CancelButton = this.BtnCancel;
             this.ClientSize = new System.Drawing.Size(276, 232);
             this.Controls.Add(this.TxtLastModified);
-            this.Controls.Add(this.LblPasswordConfirm);
+            this.Controls.Add(this.LblLastModified);
             this.Controls.Add(this.TxtCreatedDate);
-            this.Controls.Add(this.LblPassword);
+            this.Controls.Add(this.LblCreatedDate);
             this.Controls.Add(this.TxtUserId);
             this.Controls.Add(this.BtnCancel);
             this.Controls.Add(this.BtnOk);
@@ -165,8 +165,8 @@ namespace DrameVia
         private Label LblUserId;
         private TextBox TxtUserId;
         private TextBox TxtLastModified;
-        private Label LblPasswordConfirm;
+        private Label LblLastModified;
         private TextBox TxtCreatedDate;
-        private Label LblPassword;
+        private Label LblCreatedDate;
     }
 }
