@@ -40,8 +40,6 @@ namespace HABStandIn
             soap = new StandInSoap(Data);
             odata = new StandInOData(Data);
             listener.Prefixes.Add(BaseAddress + "/");
-            listener.AuthenticationSchemeSelectorDelegate = request =>
-                IsSignin(request) || soap.HasSession(request) ? AuthenticationSchemes.Anonymous : AuthenticationSchemes.Basic;
             listener.Start();
             thread = new Thread(Serve) { IsBackground = true, Name = "HABStandInServer" };
             thread.Start();
@@ -101,7 +99,7 @@ namespace HABStandIn
                 {
                     lock (Data)
                     {
-                        bool signedIn = soap.HasSession(context.Request) || soap.Authenticates(context.User?.Identity as HttpListenerBasicIdentity);
+                        bool signedIn = soap.HasSession(context.Request) || soap.Authenticates(BasicCredentials(context.Request));
                         if (IsSoap(context.Request))
                         {
                             soap.Handle(context, Log, signedIn);
@@ -137,9 +135,22 @@ namespace HABStandIn
         private static bool IsSoap(HttpListenerRequest request) =>
             request.Url.AbsolutePath.TrimEnd('/').EndsWith("/habdatamainteservice.svc", StringComparison.OrdinalIgnoreCase);
 
-        /// <summary>A SOAP post whose SOAPAction names Signin (its body is checked again in StandInSoap).</summary>
-        private static bool IsSignin(HttpListenerRequest request) =>
-            IsSoap(request) && (request.Headers["SOAPAction"] ?? "").Trim('"').EndsWith("/Signin", StringComparison.Ordinal);
+        /// <summary>
+        /// The ID and password of an "Authorization: Basic" header, or null. Read here rather than by the listener's
+        /// own Basic scheme: Mono's listener answers that challenge itself and then now and then never hands on the
+        /// request that follows, so the client waits until it times out.
+        /// </summary>
+        private static HttpListenerBasicIdentity BasicCredentials(HttpListenerRequest request)
+        {
+            string header = request.Headers["Authorization"] ?? "";
+            if (!header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
+            string pair = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim()));
+            int colon = pair.IndexOf(':');
+            return colon < 0 ? null : new HttpListenerBasicIdentity(pair.Substring(0, colon), pair.Substring(colon + 1));
+        }
 
         /// <summary>401 with the Basic challenge; nothing is read or changed.</summary>
         internal static void Unauthorized(HttpListenerContext context, TextWriter log)
